@@ -1,0 +1,65 @@
+using UnityEngine;
+
+/// <summary>
+/// Sets the label font by saved language and fills in translated entry CSVNUM.
+/// </summary>
+public class Language_Set_Csv : MonoBehaviour
+{
+    public int CSVNUM;
+
+    // Use this for initialization
+    void Start()
+    {
+		int i = PlayerPrefs.GetInt ("Language");
+		GetComponent<UILabel> ().trueTypeFont = FontManager.Instance.Font_UI [i];
+        GetComponent<UILabel>().text = "" + DataTableManager.Instance.GetLanguageData(CSVNUM);
+    }
+
+
+}
+
+
+
+/// <summary>
+/// Same as Language_Set_Csv, with F_AddString before the translated entry and B_AddString after it.
+/// </summary>
+public class Language_Set_Csv_Add : MonoBehaviour
+{
+    public int CSVNUM;
+    public string F_AddString;
+    public string B_AddString;
+
+    // Use this for initialization
+    void Start()
+    {
+		int i = PlayerPrefs.GetInt ("Language");
+		GetComponent<UILabel> ().trueTypeFont = FontManager.Instance.Font_UI [i];
+
+		GetComponent<UILabel>().text = F_AddString + DataTableManager.Instance.GetLanguageData(CSVNUM) + B_AddString;
+    }
+
+
+}
+
+/// <summary>
+/// Joins two translated entries with fixed text before, between and after them.
+/// </summary>
+public class Language_Set_Csv_Mix : MonoBehaviour
+{
+    public string F_AddString;
+    public int CSVNUM;
+    public string M_AddString;
+    public int CSVNUM2;
+    public string B_AddString;
+
+    // Use this for initialization
+    void Start()
+    {
+		int i = PlayerPrefs.GetInt ("Language");
+		GetComponent<UILabel> ().trueTypeFont = FontManager.Instance.Font_UI [i];
+
+		GetComponent<UILabel>().text = F_AddString + DataTableManager.Instance.GetLanguageData(CSVNUM) + M_AddString + DataTableManager.Instance.GetLanguageData (CSVNUM2) + B_AddString;
+    }
+
+
+}

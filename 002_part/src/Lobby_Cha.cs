@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class Lobby_Cha : MonoBehaviour
+{
+	public Animator PlayerAni;
+	public RuntimeAnimatorController[] AC;
+
+	void Start ()
+	{
+		int num =  PlayerPrefs.GetInt("Character");
+		SetChar(num);
+	}
+
+	public void SetChar(int charnum){
+		// The saved character index must be inside the AC array.
+		PlayerAni.runtimeAnimatorController = AC[charnum];
+	}
+	
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Plays its sound as soon as the skill object spawns.
+/// </summary>
+public class SFX_Skill : MonoBehaviour
+{
+    public int SFXNUM = 0;
+
+    void Awake()
+    {
+        EffectManager2_Game.instance.PlaySFX(SFXNUM);
+    }
+
+}
