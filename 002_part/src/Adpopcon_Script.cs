@@ -6,7 +6,7 @@ public class Adpopcon_Script : MonoBehaviour {
 	public bool TestMode;
 	
 	void Start () {
-	
+		IgaworksUnityAOS.IgaworksUnityPluginAOS.Adpopcorn.rewardEvent += GetGold;
 	}
 	
 

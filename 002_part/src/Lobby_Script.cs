@@ -689,6 +689,21 @@ public class Lobby_Script : MonoBehaviour {
 
 
 
+	// The Play Games snapshot results arrive as events while the lobby is shown.
+	void OnEnable()
+	{
+		Prime31.PlayGameServices.snapshotSavedEvent += saveend;
+		Prime31.PlayGameServices.snapshotLoadedEvent += loadend;
+		Prime31.PlayGameServices.snapshotLoadFailedEvent += loadend_error;
+	}
+
+	void OnDisable()
+	{
+		Prime31.PlayGameServices.snapshotSavedEvent -= saveend;
+		Prime31.PlayGameServices.snapshotLoadedEvent -= loadend;
+		Prime31.PlayGameServices.snapshotLoadFailedEvent -= loadend_error;
+	}
+
 	void saveend()
 	{
 		EffectManager.instance.SystemMessage("Data Save(Complete)"	, 1);

@@ -21,7 +21,7 @@ public class Lobby_Update : MonoBehaviour {
 		if(Singleton<DataManager>.Instance.gameData.Skill_Have[0] == false)
 		{
 			Singleton<DataManager>.Instance.gameData.Skill_Have[0]	= true;
-			int SELECTED_Char	= Singleton<DataManager>.Instance.gameData.SELECTED_Char;
+			int SELECTED_Char	= PlayerPrefs.GetInt("Character");
 			// The returned array must have at least 3 entries.
 			int[] GetSkill_	= DataBaseScript.instance.PlayerCharacterSkillGet(SELECTED_Char);
 			Singleton<DataManager>.Instance.gameData.Selected_Skill[0]	= GetSkill_[0];

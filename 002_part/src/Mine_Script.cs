@@ -163,6 +163,6 @@ public class Mine_Script : MonoBehaviour {
 	}
 
     private void tolobby () {
-		Application.LoadLevel ("Lobby");
+		Application.LoadLevel ("3_Lobby");
 	}
 }

@@ -9,7 +9,7 @@ public class SFX_Skill : MonoBehaviour
 
     void Awake()
     {
-        EffectManager2_Game.instance.PlaySFX(SFXNUM);
+        EffectManager_Game.instance.PlaySFX(SFXNUM);
     }
 
 }

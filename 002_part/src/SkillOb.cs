@@ -127,14 +127,14 @@ public class SkillOb : MonoBehaviour
                 other.gameObject.SendMessage("Hit", Damaged, SendMessageOptions.DontRequireReceiver);
                 GameObject Damageob = Instantiate(EffectManager.instance.OB_DAMAGETEXT[damageind],
                                     transform.position, transform.rotation) as GameObject;
-                Damageob.SendMessage("SetTextData", Damaged);
+                Damageob.SendMessage("SetDamage", Damaged);
             }
             else if (BC == BulletCase.KNOCKBACK)
             {
                 other.gameObject.SendMessage("Hit_Knockback", Damaged, SendMessageOptions.DontRequireReceiver);
                 GameObject Damageob = Instantiate(EffectManager.instance.OB_DAMAGETEXT[damageind],
                                     transform.position, transform.rotation) as GameObject;
-                Damageob.SendMessage("SetTextData", Damaged);
+                Damageob.SendMessage("SetDamage", Damaged);
             }
 
             Instantiate(EffectManager_Game.instance.Effectob[0], transform.position, transform.rotation);            
@@ -148,7 +148,7 @@ public class SkillOb : MonoBehaviour
 
             GameObject Damageob = Instantiate(EffectManager.instance.OB_DAMAGETEXT[3], 
                     transform.position, transform.rotation) as GameObject;
-            Damageob.SendMessage("SetTextData", Damage);
+            Damageob.SendMessage("SetDamage", Damage);
 
             // Short delay lets the hit effect spawn before the enemy bullet is removed.
             Destroy(this.gameObject, 0.1f);

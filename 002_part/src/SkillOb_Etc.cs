@@ -33,7 +33,7 @@ public class SkillOb_Etc : MonoBehaviour
 
                 GameObject Heal_Text = Instantiate(EffectManager.instance.OB_DAMAGETEXT[4],
                                     transform.position, transform.rotation) as GameObject;
-                Heal_Text.SendMessage("SetTextData", Skill_Value);
+                Heal_Text.SendMessage("SetDamage", Skill_Value);
                 break;
             case SKILL_TYPE.UNDEAD:
                 // Invulnerability lasts as long as this object lives.

@@ -24,6 +24,7 @@ public class Tapjoy_Script : MonoBehaviour {
 		
 		
 		Prime31.Tapjoy.init(SdkName,true);
+		Prime31.Tapjoy.currencyBalanceEvent += GetGold;
 		// The placement request waits 0.35 s after init.
 		StartCoroutine("InitTapjoyADS");
 	}

@@ -8,7 +8,7 @@ public class Text_Damage : MonoBehaviour
     public TextMesh Label_Text;
 
     /// <summary>
-    /// Receives SetDamage; senders elsewhere here send SetTextData instead.
+    /// Receives SetDamage with the number to show.
     /// </summary>
     void SetDamage(int i)
     {
