@@ -46,12 +46,12 @@ public static class Program
 				if (words[0] == "click") target.SendMessage("OnClick");
 				else if (words.Length > 3) target.SendMessage(words[2], int.Parse(words[3], CultureInfo.InvariantCulture));
 				else target.SendMessage(words[2]);
-				Engine.Frame();
+				Step();
 				return null;
 			case "key":
 				if (words.Length < 2 || words[1] != "escape") return "usage: key escape";
 				Engine.PressKey(KeyCode.Escape);
-				Engine.Frame();
+				Step();
 				return null;
 			case "wait":
 				float seconds;
@@ -65,6 +65,15 @@ public static class Program
 				return null;
 		}
 		return "unknown command " + words[0];
+	}
+
+	/// <summary>One frame; when it loaded a scene, one more, so the new scene has started before the
+	/// next input as it has on a device.</summary>
+	static void Step()
+	{
+		int loads = Engine.Log.Count(l => l.StartsWith("Loaded level "));
+		Engine.Frame();
+		if (Engine.Log.Count(l => l.StartsWith("Loaded level ")) > loads) Engine.Frame();
 	}
 
 	static void PrintLog()
@@ -93,7 +102,7 @@ public static class Program
 		foreach (var pair in now)
 		{
 			string old;
-			if (!before.TryGetValue(pair.Key, out old) || old != pair.Value) Console.WriteLine("  " + Path(pair.Key.transform) + ": " + pair.Value);
+			if (before.TryGetValue(pair.Key, out old) ? old != pair.Value : pair.Value != string.Empty) Console.WriteLine("  " + Path(pair.Key.transform) + ": " + pair.Value);
 		}
 	}
 

@@ -128,6 +128,46 @@ public class LobbyTests : GameTest
 	}
 
 	[Fact]
+	public void EveryScreenOpensFromTheLobbyAndTheBackKeyReturns()
+	{
+		string[,] routes = { { "toweapon", "5_Weapon" }, { "tochar", "6_Character" }, { "toitemshop", "11_ItemShop" }, { "tomine", "10_Mine" },
+			{ "toplay", "7_Select" }, { "toarti", "12_Artifact" }, { "tobook", "13_Book" } };
+		for (int i = 0; i < routes.GetLength(0); i++)
+		{
+			Send("Lobby_Script", routes[i, 0]);
+			Engine.Frame();
+			Assert.Equal(routes[i, 1], Application.loadedLevelName);
+			Engine.PressKey(KeyCode.Escape);
+			Engine.Frame();
+			Engine.Frame();
+			Assert.Equal("3_Lobby", Application.loadedLevelName);
+		}
+		Assert.Equal(2, PlayerPrefs.GetInt("ITEMSHOP"));
+
+		Click("Button_ToShop_GEM");
+		Engine.Frame();
+		Assert.Equal(1, PlayerPrefs.GetInt("SHOP"));
+		Assert.Equal("4_Shop", Application.loadedLevelName);
+		Assert.NotNull(GameObject.Find("UI_SHOP_1"));
+		Assert.Null(GameObject.Find("UI_SHOP_0"));
+		Assert.Equal(Color.green, Find<UISprite>("SPRITE_BTN_1").color);
+
+		Load("3_Lobby");
+		Click("Button_ToItemShop_TICKET");
+		Engine.Frame();
+		Assert.Equal("11_ItemShop", Application.loadedLevelName);
+		Assert.NotNull(GameObject.Find("UI_INVEN_1"));
+		Send("Weapon_Shop", "toinven");
+		Engine.Frame();
+		Assert.Equal("5_Weapon", Application.loadedLevelName);
+
+		Load("3_Lobby");
+		Click("Button_ToScene_Mine");
+		Engine.Frame();
+		Assert.Equal("10_Mine", Application.loadedLevelName);
+	}
+
+	[Fact]
 	public void TheVipGiftSwapsTheVipButtonsForGood()
 	{
 		Send("Lobby_Script", "toget_vip");
