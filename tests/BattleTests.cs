@@ -173,6 +173,7 @@ public class BattleTests : GameTest
 		Load("10_Mine");
 		Wait(1);
 		Send("Mine_Script", "tostart");
+		Assert.True(Find<Animator>("MinerAni").GetBool("Work"));
 		Wait(19.5f);
 		Assert.Equal(0, MineManager.Instance.GetGem);
 		Wait(1);
@@ -191,6 +192,7 @@ public class BattleTests : GameTest
 		Assert.Equal(13, Data.player_potion);
 		Assert.Equal(0, PlayerPrefs.GetInt("MineGem"));
 		Assert.False(MineManager.Instance.Mine_Active);
+		Assert.False(Find<Animator>("MinerAni").GetBool("Work"));
 		Send("Mine_Script", "tolobby");
 		Assert.Equal("3_Lobby", Application.loadedLevelName);
 	}

@@ -70,6 +70,7 @@ public class InventoryTests : GameTest
 		Assert.Equal(4, Data.Sword_Plus[0]);
 		Assert.Equal("+4", Weapons.Label_S_Plus.text);
 		Assert.Equal("180", Weapons.Label_S_U_Price.text);
+		Assert.True(Weapons.FX_UPGRADE.isPlaying);
 	}
 
 	[Fact]

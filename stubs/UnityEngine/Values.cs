@@ -49,11 +49,6 @@ namespace UnityEngine
 			float k = maxDistanceDelta / length;
 			return new Vector3(current.x + d.x * k, current.y + d.y * k, current.z + d.z * k);
 		}
-
-		public override string ToString()
-		{
-			return "(" + x + ", " + y + ", " + z + ")";
-		}
 	}
 
 	public struct Quaternion
@@ -93,11 +88,6 @@ namespace UnityEngine
 		public static Color yellow { get { return new Color(1, 0.92156863f, 0.015686275f, 1); } }
 		public static Color cyan { get { return new Color(0, 1, 1, 1); } }
 		public static Color magenta { get { return new Color(1, 0, 1, 1); } }
-
-		public override string ToString()
-		{
-			return "RGBA(" + r.ToString("0.000") + ", " + g.ToString("0.000") + ", " + b.ToString("0.000") + ", " + a.ToString("0.000") + ")";
-		}
 	}
 
 	public struct Rect
