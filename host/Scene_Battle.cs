@@ -50,6 +50,7 @@ public static partial class Scenes
 		Kit.Add<Button_ToScene>("BTN_TOLOBBY", hud.transform).NEXTSCENE = "3_Lobby";
 
 		Kit.Add<BGM_SET>("BGM_SET").STATE_BGM_ = BGM_SET.State_BGM.TOGAME;
+		Kit.Add<Hide_Banner>("Hide_Banner");
 		Kit.Add<ToBackBtn>("ToBackBtn").BackScene = "3_Lobby";
 		Kit.FillAll();
 	}

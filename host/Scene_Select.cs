@@ -51,6 +51,7 @@ public static partial class Scenes
 		old.BTN_START = Kit.Obs("BTN_START", 10, old.UI_POPUP.transform);
 		old.Sprite_DifficultBtn = Kit.Adds<UISprite>("Sprite_DifficultBtn", 3, old.UI_NORMAL.transform);
 
+		Kit.Add<Out_Banner>("Out_Banner");
 		Kit.Add<ToBackBtn>("ToBackBtn").BackScene = "3_Lobby";
 		Kit.FillAll();
 	}

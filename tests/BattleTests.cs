@@ -92,6 +92,28 @@ public class BattleTests : GameTest
 		Assert.Equal(Player.Max_HP - 15, Player.HP);
 		Assert.Equal("35", Shown("DamageText_4(Clone)"));
 		Assert.Equal("Player_Skill_Pos", GameObject.Find("Skillob_19(Clone)").transform.parent.name);
+		Send("PlayerMoveScript", "skill1");
+		Wait(0.4f);
+		Assert.NotNull(GameObject.Find("Skillob_3(Clone)"));
+		Assert.NotEmpty(EffectManager_Game.instance.Audio_Effect.oneShots);
+	}
+
+	[Fact]
+	public void ATipShowsAndADropTouchingThePickupFliesToThePlayer()
+	{
+		Load("8_Loading_togame");
+		Assert.Contains(Label("TipText"), Enumerable.Range(1, 9).Select(Text));
+		var drop = new GameObject("Gold") { tag = "Gold" };
+		drop.AddComponent<Rigidbody2D>();
+		Gold_mag magnet = drop.AddComponent<Gold_mag>();
+		drop.transform.position = new Vector3(3, 0, 0);
+		GameObject.Find("Player_Item").SendMessage("OnTriggerEnter2D", drop.AddComponent<Collider2D>());
+		Assert.True(magnet.magnet);
+		Assert.True(drop.GetComponent<Rigidbody2D>().isKinematic);
+		Wait(0.1f);
+		Assert.InRange(drop.transform.position.x, Player.transform.position.x + 0.1f, 2.9f);
+		Wait(1);
+		Assert.Equal(Player.transform.position.x, drop.transform.position.x);
 	}
 
 	[Fact]

@@ -70,6 +70,9 @@ public class LobbyTests : GameTest
 		Engine.Frame();
 		Assert.Equal(1, PlayerPrefs.GetInt("Language"));
 		Assert.Equal(Text(36), Label("Label_Weapon"));
+		Assert.Equal("[ " + Text(39) + " ]", Label("Label_Shop"));
+		Assert.Equal(Text(40) + " / " + Text(41), Label("Label_Mine"));
+		Assert.Equal(Text(42) + " >", Label("Label_Book"));
 		Assert.NotEqual("Weapon", Text(36));
 		Assert.Equal("Font_UI_1", Find<UILabel>("Label_Weapon").trueTypeFont.name);
 		Assert.True(GameObject.Find("Glow_Language_1").activeSelf);
@@ -226,11 +229,22 @@ public class LobbyTests : GameTest
 		Assert.True(AdMobAndroid.bannerCreated);
 		Send("Lobby_Script", "BTN_BANNER");
 		Assert.Contains("AdMob: banner smartBanner", Engine.Log);
+		Load("8_Loading_togame");
+		Assert.True(AdMobAndroid.bannerHidden);
+		Load("7_Select");
+		Assert.False(AdMobAndroid.bannerHidden);
+		Send("FullAD_InGame_DALTERIO", "View_Ads");
+		Assert.Contains("AdMob: interstitial shown", Engine.Log);
 
 		Engine.Reset();
 		Save(d => d.INAPP[4] = 1);
 		Boot.Start();
 		Assert.False(AdMobAndroid.bannerCreated);
+		Load("8_Loading_togame");
+		Load("7_Select");
+		Assert.True(AdMobAndroid.bannerHidden);
+		Send("FullAD_InGame_DALTERIO", "View_Ads");
+		Assert.DoesNotContain("AdMob: interstitial shown", Engine.Log);
 	}
 
 	[Fact]
