@@ -10,7 +10,6 @@ using UnityEngine;
 public static class Kit
 {
 	static readonly List<GameObject> prefabs = new List<GameObject>();
-	static readonly HashSet<Component> filled = new HashSet<Component>();
 
 	/// <summary>A scene object carrying T, under parent when one is given.</summary>
 	public static T Add<T>(string name, Component parent = null) where T : Component
@@ -75,7 +74,7 @@ public static class Kit
 			for (int i = 0; i < go.transform.childCount; i++) Fill(go.transform.GetChild(i).gameObject, true);
 		foreach (MonoBehaviour c in go.GetComponents<MonoBehaviour>())
 		{
-			if (c is UIWidget || !filled.Add(c)) continue;
+			if (c is UIWidget) continue;
 			foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
 			{
 				// A button message with no target goes to its own object, so target stays unset.
