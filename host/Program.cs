@@ -11,6 +11,8 @@ using UnityEngine;
 public static class Program
 {
 	static int printedLog;
+	/// <summary>Handlers that only the billing plugin or an offerwall calls, never a button.</summary>
+	static readonly string[] StoreAnswers = { "Shop_Script.BuySuccess", "InApp_Listener.purchaseSucceeded", "Tapjoy_Script.GetGold", "Adpopcon_Script.GetGold" };
 
 	public static void Main()
 	{
@@ -43,6 +45,7 @@ public static class Program
 				if (words.Length < 2 || words[0] == "send" && words.Length < 3) return "usage: send OBJECT METHOD [INT] | click OBJECT";
 				GameObject target = GameObject.Find(words[1]);
 				if (target == null) return "no active object " + words[1];
+				if (words[0] == "send" && target.GetComponents<Component>().Any(c => StoreAnswers.Contains(c.GetType().Name + "." + words[2]))) return "only the store or an offerwall sends " + words[2];
 				if (words[0] == "click") target.SendMessage("OnClick");
 				else if (words.Length > 3) target.SendMessage(words[2], int.Parse(words[3], CultureInfo.InvariantCulture));
 				else target.SendMessage(words[2]);

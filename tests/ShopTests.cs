@@ -64,6 +64,7 @@ public class ShopTests : GameTest
 		OpenShop(1);
 		Send("Shop_Script", "purchase_inapp", 1);
 		Wait(1);
+		Assert.NotNull(Program.Run(new[] { "send", "Shop_Script", "BuySuccess", "1" }));
 		Assert.Equal(100, Data.gem);
 		Assert.All(Data.INAPP, n => Assert.Equal(0, n));
 		Assert.Contains("Billing: purchase of inapp_item_1 not paid", Engine.Log);
