@@ -141,6 +141,13 @@ public class BattleTests : GameTest
 		Send("PlayerMoveScript", "skill4");
 		Assert.Equal(0, Player.POTION);
 		Assert.Equal(max - 50, Player.HP);
+		Send("PlayerMoveScript", "GetScroll", 4);
+		Send("PlayerMoveScript", "to2x");
+		Assert.Equal(1.5f, Time.timeScale);
+		Click("BTN_TOLOBBY");
+		Assert.Equal(0, Data.player_potion);
+		Assert.Equal(1, Data.Scroll_Legend);
+		Assert.Equal(1f, Time.timeScale);
 	}
 
 	[Fact]
@@ -186,6 +193,11 @@ public class BattleTests : GameTest
 		Assert.Equal(2, PlayerPrefs.GetInt("Stage_Boss"));
 		Assert.Equal(0, DataStream_DALTERIO.instance.Now_Ticket_BR);
 		Assert.Equal(0, Data.Ticket_BossRaid);
+		Load("7_Select");
+		Send("Select_Script", "tostart", 5);
+		Wait(0.1f);
+		Assert.Equal("8_Loading_togame", Application.loadedLevelName);
+		Assert.Equal(0, DataStream_DALTERIO.instance.Now_Ticket_BR);
 	}
 
 	[Fact]

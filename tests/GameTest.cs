@@ -23,6 +23,8 @@ public abstract class GameTest : IDisposable
 	public void Dispose()
 	{
 		string[] errors = Engine.Errors.ToArray();
+		// The game closes: what it writes on its way out goes to this test's folder, not the next one's.
+		Engine.Reset();
 		if (Directory.Exists(dir)) Directory.Delete(dir, true);
 		Assert.Empty(errors);
 	}

@@ -102,14 +102,15 @@ public class LobbyTests : GameTest
 	[Fact]
 	public void CloudSaveAndLoadReplaceTheSave()
 	{
-		Save(d => d.gem = 77);
+		Save(d => { d.gem = 77; d.Ticket_BossRaid = 3; });
 		Send("Lobby_Script", "tosave_inven");
 		Send("Lobby_Script", "tosave");
 		Engine.Frame();
 		Assert.Contains("Data Save(Complete)", Messages);
 		Assert.NotNull(GameObject.Find("UI_NORMAL"));
 
-		Save(d => d.gem = 5);
+		Save(d => { d.gem = 5; d.Ticket_BossRaid = 1; });
+		DataStream_DALTERIO.instance.Now_Ticket_BR = 1;
 		Send("Lobby_Script", "toload");
 		Assert.NotNull(GameObject.Find("UI_LOADING"));
 		Engine.Frame();
@@ -119,6 +120,8 @@ public class LobbyTests : GameTest
 		Assert.Equal(77, Data.gem);
 		Wait(1.6f);
 		Assert.Equal(2, Engine.Log.Count(l => l == "Loaded level 3_Lobby"));
+		Wait(25);
+		Assert.Equal(3, Data.Ticket_BossRaid);
 	}
 
 	[Fact]

@@ -47,6 +47,8 @@ public class DataManager : Singleton<DataManager>
 	public void LoadData_Cloud(string getdata_)
 	{
 		gameData = JsonReader.Deserialize<GameData>(getdata_);
+		// The ticket count lives in DataStream_DALTERIO between its saves.
+		DataStream_DALTERIO.instance.Now_Ticket_BR = gameData.Ticket_BossRaid;
 		SaveData();
 	}
 }

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Battle state. Game_State is 0 while playing; PlayerMoveScript sets 8 when the player dies and
-/// 9 when the game is over, and then the run's scrolls and the potions left go back to the save.
+/// 9 when the game is over, and then, or when the battle is left earlier, the run's scrolls and the
+/// potions left go back to the save.
 /// </summary>
 public class GameScript : MonoBehaviour
 {
@@ -36,14 +37,26 @@ public class GameScript : MonoBehaviour
 
 	void Update()
 	{
-		if (Game_State == 9 && !Rewarded)
-		{
-			Rewarded = true;
-			Singleton<DataManager>.Instance.LoadData();
-			AddScroll(1);
-			Singleton<DataManager>.Instance.gameData.player_potion = PlayerMoveScript.instance.POTION;
-			Singleton<DataManager>.Instance.SaveData();
-		}
+		if (Game_State == 9) HandBack();
+	}
+
+	/// <summary>
+	/// Leaving the battle before its end hands back too, and the 2x speed ends with the battle.
+	/// </summary>
+	void OnDisable()
+	{
+		HandBack();
+		Time.timeScale = 1f;
+	}
+
+	void HandBack()
+	{
+		if (Rewarded) return;
+		Rewarded = true;
+		Singleton<DataManager>.Instance.LoadData();
+		AddScroll(1);
+		Singleton<DataManager>.Instance.gameData.player_potion = PlayerMoveScript.instance.POTION;
+		Singleton<DataManager>.Instance.SaveData();
 	}
 
 	/// <summary>

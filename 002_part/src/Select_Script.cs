@@ -272,6 +272,7 @@ public class Select_Script : MonoBehaviour {
 	{
 		EffectManager.instance.AudioPlay (0);
 		
+		PlayerPrefs.SetInt ("Mode",0);
 		PlayerPrefs.SetInt ("Stage", S_Map_Number);
 		Application.LoadLevel("8_Loading_togame");
 	}
@@ -282,6 +283,7 @@ public class Select_Script : MonoBehaviour {
 	
 		int CSTAGE = Singleton<DataManager>.Instance.gameData.ClearStage + 1;
 		EffectManager.instance.AudioPlay (0);
+		PlayerPrefs.SetInt ("Mode",0);
 		if (CSTAGE < MAXSTAGE) {
 						PlayerPrefs.SetInt ("Stage", CSTAGE);
 				} else {

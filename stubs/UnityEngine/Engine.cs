@@ -138,7 +138,9 @@ namespace UnityEngine
 		/// <summary>A fresh world: no objects, time 0, PlayerPrefs read again from their file.</summary>
 		public static void Reset()
 		{
-			foreach (GameObject go in objects.ToArray()) DestroyNow(go);
+			// Until none is left: an OnDisable on the way out may make a new object (a singleton).
+			while (objects.Exists(go => !go.destroyed))
+				foreach (GameObject go in objects.ToArray()) DestroyNow(go);
 			objects.Clear();
 			components.Clear();
 			coroutines.Clear();
