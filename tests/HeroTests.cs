@@ -83,6 +83,7 @@ public class HeroTests : GameTest
 		Load("6_Character");
 		Send("Character_Script", "Selectbot", 1);
 		Click("BTN_Pet_2");
+		Assert.StartsWith("HP +", Chars.Label_Soul_Infor.text);
 		Assert.Equal(0.35f, Chars.Spriet_Btn_Buy_SOUL.alpha);
 		Send("Character_Script", "tobuy_Soul");
 		Assert.Equal(99, Data.gem);

@@ -158,6 +158,7 @@ public class InventoryTests : GameTest
 		Load("12_Artifact");
 		Click("BTN_Artifact_0");
 		Assert.Equal("Ruby Heart", Artifacts.Label_ItemName.text);
+		Assert.Equal("Attack", Artifacts.Label_ItemType.text);
 		Assert.Equal("135", Artifacts.Label_UpgradePrice.text);
 		Send("Artifact_Script", "toupgrade");
 		Assert.Equal(65, Saved().s_key);

@@ -549,7 +549,7 @@ public class DataBaseScript : MonoBehaviour {
 			break;
 		case 2:
 			get_data[0] = string.Empty + DataTableManager.Instance.GetLanguageData(324);
-			get_data[1] = DataTableManager.Instance.GetLanguageData(50) + " +" + SetValue +"%";	// HP
+			get_data[1] = DataTableManager.Instance.GetLanguageData(51) + " +" + SetValue +"%";	// HP
 			break;
 		case 3:
 			get_data[0] = string.Empty + DataTableManager.Instance.GetLanguageData(325);
