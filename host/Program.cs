@@ -111,10 +111,18 @@ public static class Program
 
 	static void Show(GameObject root)
 	{
-		foreach (var pair in Labels(root)) Console.WriteLine("  " + Path(pair.Key.transform) + ": " + pair.Value);
+		foreach (var pair in Labels(root)) Console.WriteLine("  " + Path(pair.Key.transform) + ": " + pair.Value + Alpha(pair.Key));
 		foreach (UISprite sprite in Under<UISprite>(root))
-			if (sprite.gameObject.activeInHierarchy && sprite.spriteName != string.Empty)
-				Console.WriteLine("  " + Path(sprite.transform) + " [sprite " + sprite.spriteName + "]");
+			if (sprite.gameObject.activeInHierarchy && (sprite.spriteName != string.Empty || sprite.alpha < 1f))
+				Console.WriteLine("  " + Path(sprite.transform) + " [sprite " + sprite.spriteName + "]" + Alpha(sprite));
+		foreach (TextMesh mesh in Under<TextMesh>(root))
+			if (mesh.gameObject.activeInHierarchy) Console.WriteLine("  " + Path(mesh.transform) + " [text " + mesh.text + "]");
+	}
+
+	/// <summary>Dimmed widgets (a buy button short of money, an unowned tile) say so.</summary>
+	static string Alpha(UIWidget widget)
+	{
+		return widget.alpha < 1f ? " [alpha " + widget.alpha.ToString(CultureInfo.InvariantCulture) + "]" : string.Empty;
 	}
 
 	public static string Path(Transform t)

@@ -54,9 +54,10 @@ public static partial class Scenes
 			tenx.NeedGem = 10;
 		}
 
-		Kit.Add<Potion_Shop>("Potion_Shop").MaxUpgradeLv_Potion = 10;
-		Kit.Add<Shop_Scroll_Trans>("Shop_Scroll_Trans");
-		Artipact_Shop arti = Kit.Add<Artipact_Shop>("Artipact_Shop");
+		// Each under the tab that opens it (Button_ToItemShop: POTION 0, UPGRADE 3, ARTIPACT 4).
+		Kit.Add<Potion_Shop>("Potion_Shop", shop.UI_INVEN[0].transform).MaxUpgradeLv_Potion = 10;
+		Kit.Add<Shop_Scroll_Trans>("Shop_Scroll_Trans", shop.UI_INVEN[3].transform);
+		Artipact_Shop arti = Kit.Add<Artipact_Shop>("Artipact_Shop", artifact);
 		arti.Price_SliverKey = 10;
 		arti.Price_GoldKey = 10;
 		arti.Ob_GetArtipact = Kit.Prefab<Draw_Artipact>("Ob_GetArtipact").gameObject;

@@ -211,8 +211,8 @@ public class LobbyTests : GameTest
 		Assert.DoesNotContain("ACHIEVEMENT_ID_STAGE_30", PlayGameServices.unlockedAchievements);
 		Send("Lobby_Script", "toachieve");
 		Send("Lobby_Script", "toleader");
-		Assert.Contains("Play Games: achievements shown", Engine.Log);
-		Assert.Contains("Play Games: leaderboards shown", Engine.Log);
+		Assert.Contains(Engine.Log, l => l.StartsWith("Play Games: achievements shown: "));
+		Assert.Contains(Engine.Log, l => l.StartsWith("Play Games: leaderboards shown: "));
 	}
 
 	[Fact]

@@ -36,6 +36,7 @@ namespace Prime31
 		public static void hideBanner(bool shouldHide)
 		{
 			bannerHidden = shouldHide;
+			Debug.Log("AdMob: banner " + (shouldHide ? "hidden" : "shown"));
 		}
 
 		public static void requestInterstitial(string adUnitId)

@@ -25,11 +25,13 @@ namespace IgaworksUnityAOS
 			public static void startSession()
 			{
 				sessionStarted = true;
+				Debug.Log("IGAWorks: session started");
 			}
 
 			public static void endSession()
 			{
 				sessionStarted = false;
+				Debug.Log("IGAWorks: session ended");
 			}
 
 			public static void setUserId(string id)
@@ -51,6 +53,7 @@ namespace IgaworksUnityAOS
 			public static void firstTimeExperience(string name)
 			{
 				experience = name;
+				Debug.Log("IGAWorks: first-time experience " + name);
 			}
 		}
 

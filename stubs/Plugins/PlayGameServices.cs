@@ -1,10 +1,11 @@
 // Stand-in for Prime31's Play Games plugin. Signed out until authenticate(); unlocked
-// achievements and submitted scores are kept; saved-game snapshots are files under
+// achievements and submitted scores are kept, and printed when their screens are asked for; saved-game snapshots are files under
 // Application.persistentDataPath/Snapshots, and their results come through the events on the
 // next frame.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 
 namespace Prime31
@@ -50,17 +51,18 @@ namespace Prime31
 
 		public static void showLeaderboards()
 		{
-			Debug.Log("Play Games: leaderboards shown");
+			Debug.Log("Play Games: leaderboards shown: " + string.Join(", ", scores.Select(s => s.Key + " " + s.Value)));
 		}
 
 		public static void showLeaderboard(string leaderboardId)
 		{
-			Debug.Log("Play Games: leaderboard " + leaderboardId + " shown");
+			long score;
+			Debug.Log("Play Games: leaderboard " + leaderboardId + " shown: " + (scores.TryGetValue(leaderboardId, out score) ? "" + score : "no score"));
 		}
 
 		public static void showAchievements()
 		{
-			Debug.Log("Play Games: achievements shown");
+			Debug.Log("Play Games: achievements shown: " + string.Join(", ", unlockedAchievements));
 		}
 
 		public static void submitScore(string leaderboardId, long score)
