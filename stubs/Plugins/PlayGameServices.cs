@@ -1,7 +1,7 @@
 // Stand-in for Prime31's Play Games plugin. Signed out until authenticate(); unlocked
-// achievements and submitted scores are kept, and printed when their screens are asked for; saved-game snapshots are files under
-// Application.persistentDataPath/Snapshots, and their results come through the events on the
-// next frame.
+// achievements and submitted scores are kept, and printed when their screens are asked for;
+// saved-game snapshots are files under Application.persistentDataPath/Snapshots, and their
+// results come through the events on the next frame.
 using System;
 using System.Collections.Generic;
 using System.IO;
