@@ -62,6 +62,10 @@ public class BattleTests : GameTest
 		Player.CRITICAL = 100;
 		HitEnemy(shot);
 		Assert.Equal("97", Shown("DamageText_7(Clone)"));
+		shot.GetComponent<SkillOb>().BC = SkillOb.BulletCase.PASS;
+		Player.CRITICAL = -1;
+		HitEnemy(shot);
+		Assert.Equal(2, Engine.Objects.Count(o => o.name == "DamageText_2(Clone)"));
 	}
 
 	[Fact]
@@ -180,6 +184,22 @@ public class BattleTests : GameTest
 	}
 
 	[Fact]
+	public void InvincibleSkillTakesNoDamageUntilItEnds()
+	{
+		Save(d => d.Selected_Skill = new[] { 22, 11, 19 });
+		Load("8_Loading_togame");
+		Wait(20.1f);
+		Send("PlayerMoveScript", "skill1");
+		Wait(0.4f);
+		Send("PlayerMoveScript", "Hit", 100000);
+		Assert.Equal(Player.Max_HP, Player.HP);
+		Assert.NotEqual(8, GameScript.Game_State);
+		Wait(3);
+		Send("PlayerMoveScript", "Hit", 100000);
+		Assert.Equal(8, GameScript.Game_State);
+	}
+
+	[Fact]
 	public void BossRaidSpendsOneTicketWhenTheBattleStarts()
 	{
 		Load("7_Select");
@@ -227,6 +247,12 @@ public class BattleTests : GameTest
 		Assert.Equal(0, PlayerPrefs.GetInt("MineGem"));
 		Assert.False(MineManager.Instance.Mine_Active);
 		Assert.False(Find<Animator>("MinerAni").GetBool("Work"));
+		Save(d => d.UpgradeLv[2] = 90);
+		PlayerPrefs.SetInt("MineGem", 100);
+		Load("10_Mine");
+		Wait(1);
+		Send("Mine_Script", "GetGem");
+		Assert.Equal(115, Data.gem);
 		Send("Mine_Script", "tolobby");
 		Assert.Equal("3_Lobby", Application.loadedLevelName);
 	}

@@ -372,6 +372,7 @@ public class InventoryTests : GameTest
 	[InlineData(20, 40, 360)]
 	[InlineData(20, 50, 760)]
 	[InlineData(20, 60, 1560)]
+	[InlineData(20, 70, 2560)]
 	[InlineData(20, 80, 7000)]
 	[InlineData(20, 90, 22000)]
 	public void CharmPrices_FollowTheirBands(int index, int lv, int price)

@@ -301,7 +301,7 @@ public class DataBaseScript : MonoBehaviour {
 				getprice = lv_ * 40 - 1240;
 			}else if(50<=lv_ && lv_<60){
 				getprice = lv_ * 80 - 3240;
-			}else if(60<=lv_ && lv_<70){
+			}else if(60<=lv_ && lv_<80){
 				getprice = lv_ * 100 - 4440;
 			}else if(80<=lv_ && lv_<90){
 				getprice = lv_ * 150 - 5000;
@@ -322,7 +322,7 @@ public class DataBaseScript : MonoBehaviour {
 				getprice = lv_ * 40 - 1240;
 			}else if(50<=lv_ && lv_<60){
 				getprice = lv_ * 80 - 3240;
-			}else if(60<=lv_ && lv_<70){
+			}else if(60<=lv_ && lv_<80){
 				getprice = lv_ * 100 - 4440;
 			}else if(80<=lv_ && lv_<90){
 				getprice = lv_ * 150 - 5000;
@@ -343,7 +343,7 @@ public class DataBaseScript : MonoBehaviour {
 				getprice = lv_ * 40 - 1240;
 			}else if(50<=lv_ && lv_<60){
 				getprice = lv_ * 80 - 3240;
-			}else if(60<=lv_ && lv_<70){
+			}else if(60<=lv_ && lv_<80){
 				getprice = lv_ * 100 - 4440;
 			}else if(80<=lv_ && lv_<90){
 				getprice = lv_ * 150 - 5000;

@@ -81,10 +81,7 @@ public class Mine_Script : MonoBehaviour {
             MineManager.Instance.Mine_Active = false;
 
             //ADD GEM   
-            if (MineManager.Instance.GetGem < 100)
-            {
-                Singleton<DataManager>.Instance.gameData.gem += MineManager.Instance.GetGem;
-            }
+            Singleton<DataManager>.Instance.gameData.gem += MineManager.Instance.GetGem;
             // The same amount is also added to player_potion, with no cap on either count.
             Singleton<DataManager>.Instance.gameData.player_potion += MineManager.Instance.GetGem;
             

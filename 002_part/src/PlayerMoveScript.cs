@@ -719,17 +719,20 @@ public class PlayerMoveScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Received by SendMessage from enemy bullets; defense and UNDEAD do not reduce the damage.
+    /// Received by SendMessage from enemy bullets; defense does not reduce the damage, and none is
+    /// taken while UNDEAD is set.
     /// </summary>
     void Hit(int Damaged)
     {
-        HP -= Damaged;
+        if (UNDEAD == false)
+        {
+            HP -= Damaged;
+        }
 
         Hpbar_P.SetActive(true);
 
         GetComponent<Rigidbody2D>().AddForce(new Vector2(-30, 30));
 
-        // Death happens even while UNDEAD is set; UNDEAD only skips the bar refresh.
         if (HP <= 0)
         {
             PlayerAni.SetBool("death_", true);

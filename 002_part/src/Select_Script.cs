@@ -289,7 +289,6 @@ public class Select_Script : MonoBehaviour {
 				} else {
 			PlayerPrefs.SetInt ("Stage", MAXSTAGE);
 				}
-		EffectManager.instance.AudioPlay (0);
 		Application.LoadLevel("8_Loading_togame");
 	
 	}

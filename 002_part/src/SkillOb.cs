@@ -100,14 +100,13 @@ public class SkillOb : MonoBehaviour
         {
             int CRITI = PlayerMoveScript.instance.CRITICAL;
             int CRITI_DAM = PlayerMoveScript.instance.CRITICAL_DAMAGE;
-            // Range(0,100) gives 0..99 and the check uses <=, so CRITICAL 10 crits on 11 of 100
-            // rolls.
+            // Range(0,100) gives 0..99, so CRITICAL 10 crits on 10 of 100 rolls.
             int randomcri = UnityEngine.Random.Range(0, 100);
             bool cri = false;
             int damageind = 2;
             int Damaged = 0;
 
-            if (randomcri <= CRITI)
+            if (randomcri < CRITI)
             {
                 // CRITICAL_DAMAGE is a bonus percent: 200 with 50 gives 300.
                 Damaged = Damage + (Damage * CRITI_DAM / 100);
@@ -121,15 +120,14 @@ public class SkillOb : MonoBehaviour
                 damageind = 2;
             }
 
-            // PASS and PASSKNOCKBACK send no damage here; only the hit effect spawns for them.
-            if (BC == BulletCase.NORMAL)
+            if (BC == BulletCase.NORMAL || BC == BulletCase.PASS)
             {
                 other.gameObject.SendMessage("Hit", Damaged, SendMessageOptions.DontRequireReceiver);
                 GameObject Damageob = Instantiate(EffectManager.instance.OB_DAMAGETEXT[damageind],
                                     transform.position, transform.rotation) as GameObject;
                 Damageob.SendMessage("SetDamage", Damaged);
             }
-            else if (BC == BulletCase.KNOCKBACK)
+            else if (BC == BulletCase.KNOCKBACK || BC == BulletCase.PASSKNOCKBACK)
             {
                 other.gameObject.SendMessage("Hit_Knockback", Damaged, SendMessageOptions.DontRequireReceiver);
                 GameObject Damageob = Instantiate(EffectManager.instance.OB_DAMAGETEXT[damageind],
