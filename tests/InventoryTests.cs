@@ -35,7 +35,7 @@ public class InventoryTests : GameTest
 	}
 
 	[Fact]
-	public void Job19_EquippingTheThirdOfABCD_GivesCABD_AndLockAndPagesWork()
+	public void EquippingTheThirdOfABCD_GivesCABD_AndLockAndPagesWork()
 	{
 		Save(d => { d.Sword_Index = Slots(1, 4, 7, 11); d.Sword_Plus = Slots(0, 1, 2, 3); d.Sword_Lock[2] = true; });
 		Load("5_Weapon");
@@ -60,7 +60,7 @@ public class InventoryTests : GameTest
 	}
 
 	[Fact]
-	public void Job20_UpgradingRarity1AtPlus3_Costs110Gold()
+	public void UpgradingRarity1AtPlus3_Costs110Gold()
 	{
 		Save(d => { d.Sword_Index[0] = 1; d.Sword_Plus[0] = 3; d.gold = 500; });
 		Load("5_Weapon");
@@ -74,7 +74,7 @@ public class InventoryTests : GameTest
 	}
 
 	[Fact]
-	public void Jobs20To23_UpgradesWithTooLittleMoney_ChangeNothing()
+	public void UpgradesWithTooLittleMoney_ChangeNothing()
 	{
 		Save(d =>
 		{
@@ -93,7 +93,7 @@ public class InventoryTests : GameTest
 	}
 
 	[Fact]
-	public void Job21_SellingARarity2WeaponPays230_AndLockedWeaponsStay()
+	public void SellingARarity2WeaponPays230_AndLockedWeaponsStay()
 	{
 		Save(d => { d.Sword_Index = Slots(1, 4, 5, 6, 2); d.Sword_Lock[2] = true; });
 		Load("5_Weapon");
@@ -114,7 +114,7 @@ public class InventoryTests : GameTest
 	}
 
 	[Fact]
-	public void Job22_UpgradingArmourPiece1AtLv3_Costs445Gold()
+	public void UpgradingArmourPiece1AtLv3_Costs445Gold()
 	{
 		Save(d => { d.AmmoLv[1] = 3; d.gold = 1000; });
 		Load("5_Weapon");
@@ -131,7 +131,7 @@ public class InventoryTests : GameTest
 	}
 
 	[Fact]
-	public void Job23_GemCharm0AtLv2Costs200Gems_AndPurpleCharmCostsCoins()
+	public void GemCharm0AtLv2Costs200Gems_AndPurpleCharmCostsCoins()
 	{
 		Save(d => { d.Upgrade_Ability_Lv[0] = 2; d.gem = 500; d.Upgrade_Ability_Lv[20] = 9; d.coin_boss = 30; });
 		Load("5_Weapon");
@@ -152,7 +152,7 @@ public class InventoryTests : GameTest
 	}
 
 	[Fact]
-	public void Job31_UpgradingRarity3AtLv2Costs135Keys_ThenEquipLockAndPages()
+	public void UpgradingRarity3AtLv2Costs135Keys_ThenEquipLockAndPages()
 	{
 		Save(d => { d.Artifact_Index = Slots(9, 1); d.Artifact_Lv = Slots(2); d.s_key = 200; });
 		Load("12_Artifact");
@@ -179,7 +179,7 @@ public class InventoryTests : GameTest
 	}
 
 	[Fact]
-	public void Job31_ArtifactUpgradeWithTooFewKeys_ChangesNothing()
+	public void ArtifactUpgradeWithTooFewKeys_ChangesNothing()
 	{
 		Save(d => { d.Artifact_Index = Slots(9); d.Artifact_Lv = Slots(2); d.s_key = 134; });
 		Load("12_Artifact");
@@ -191,7 +191,7 @@ public class InventoryTests : GameTest
 	}
 
 	[Fact]
-	public void Job32_SellingARarity4ArtifactPays930_AndLockedArtifactsStay()
+	public void SellingARarity4ArtifactPays930_AndLockedArtifactsStay()
 	{
 		Save(d => { d.Artifact_Index = Slots(13, 14, 1, 15); d.Artipact_Bag_Lock[1] = true; });
 		Load("12_Artifact");
@@ -211,7 +211,7 @@ public class InventoryTests : GameTest
 	}
 
 	[Fact]
-	public void Job33_BookFirstOpenMarksOwnedItems_AndDimsUnownedTiles()
+	public void BookFirstOpenMarksOwnedItems_AndDimsUnownedTiles()
 	{
 		Save(d => { d.Sword_Index[0] = 5; d.Artifact_Index[0] = 9; });
 		Load("13_Book");
