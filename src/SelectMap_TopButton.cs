@@ -16,11 +16,11 @@ public class SelectMap_TopButton : MonoBehaviour {
 	/// </summary>
 	void CheckBtnRightLeft(){
 		// Normal clears count here whatever the chosen difficulty.
-		int TempNum = Singleton<DataManager>.Instance.gameData.ClearStage ;
+		int clearStage = Singleton<DataManager>.Instance.gameData.ClearStage ;
 		switch(DungeonCNum){
 		case 1:
 			BTN_LEFT.SetActive(false);
-			if(TempNum < 10){
+			if(clearStage < 10){
 				BTN_RIGHT.SetActive(false);
 			}
 			else{
@@ -29,7 +29,7 @@ public class SelectMap_TopButton : MonoBehaviour {
 			break;
 		case 2:
 			BTN_LEFT.SetActive(true);
-			if(TempNum < 20){
+			if(clearStage < 20){
 				BTN_RIGHT.SetActive(false);
 			}
 			else{
@@ -38,7 +38,7 @@ public class SelectMap_TopButton : MonoBehaviour {
 			break;
 		case 3:
 			BTN_LEFT.SetActive(true);
-			if(TempNum < 30){
+			if(clearStage < 30){
 				BTN_RIGHT.SetActive(false);
 			}
 			else{
@@ -47,7 +47,7 @@ public class SelectMap_TopButton : MonoBehaviour {
 			break;
 		case 4:
 			BTN_LEFT.SetActive(true);
-			if(TempNum < 40){
+			if(clearStage < 40){
 				BTN_RIGHT.SetActive(false);
 			}
 			else{
@@ -56,7 +56,7 @@ public class SelectMap_TopButton : MonoBehaviour {
 			break;
 		case 5:
 			BTN_LEFT.SetActive(true);
-			if(TempNum < 50){
+			if(clearStage < 50){
 				BTN_RIGHT.SetActive(false);
 			}
 			else{
@@ -65,7 +65,7 @@ public class SelectMap_TopButton : MonoBehaviour {
 			break;
 		case 6:
 			BTN_LEFT.SetActive(true);
-			if(TempNum < 60){
+			if(clearStage < 60){
 				BTN_RIGHT.SetActive(false);
 			}
 			else{
@@ -74,7 +74,7 @@ public class SelectMap_TopButton : MonoBehaviour {
 			break;
 		case 7:
 			BTN_LEFT.SetActive(true);
-			if(TempNum < 70){
+			if(clearStage < 70){
 				BTN_RIGHT.SetActive(false);
 			}
 			else{
@@ -83,7 +83,7 @@ public class SelectMap_TopButton : MonoBehaviour {
 			break;
 		case 8:
 			BTN_LEFT.SetActive(true);
-			if(TempNum < 80){
+			if(clearStage < 80){
 				BTN_RIGHT.SetActive(false);
 			}
 			else{
@@ -92,7 +92,7 @@ public class SelectMap_TopButton : MonoBehaviour {
 			break;
 		case 9:
 			BTN_LEFT.SetActive(true);
-			if(TempNum < 90){
+			if(clearStage < 90){
 				BTN_RIGHT.SetActive(false);
 			}
 			else{
@@ -101,7 +101,7 @@ public class SelectMap_TopButton : MonoBehaviour {
 			break;
 		case 10:
 			BTN_LEFT.SetActive(true);
-			if(TempNum < 100){
+			if(clearStage < 100){
 				BTN_RIGHT.SetActive(false);
 			}
 			else{
@@ -110,7 +110,7 @@ public class SelectMap_TopButton : MonoBehaviour {
 			break;
 		case 11:
 			BTN_LEFT.SetActive(true);
-			if(TempNum < 110){
+			if(clearStage < 110){
 				BTN_RIGHT.SetActive(false);
 			}
 			else{
@@ -119,7 +119,7 @@ public class SelectMap_TopButton : MonoBehaviour {
 			break;
 		case 12:
 			BTN_LEFT.SetActive(true);
-			if(TempNum < 120){
+			if(clearStage < 120){
 				BTN_RIGHT.SetActive(false);
 			}
 			else{
@@ -128,7 +128,7 @@ public class SelectMap_TopButton : MonoBehaviour {
 			break;
 		case 13:
 			BTN_LEFT.SetActive(true);
-			if(TempNum < 130){
+			if(clearStage < 130){
 				BTN_RIGHT.SetActive(false);
 			}
 			else{
@@ -137,7 +137,7 @@ public class SelectMap_TopButton : MonoBehaviour {
 			break;
 		case 14:
 			BTN_LEFT.SetActive(true);
-			if(TempNum < 140){
+			if(clearStage < 140){
 				BTN_RIGHT.SetActive(false);
 			}
 			else{
@@ -146,7 +146,7 @@ public class SelectMap_TopButton : MonoBehaviour {
 			break;
 		case 15:
 			BTN_LEFT.SetActive(true);
-			if(TempNum < 150){
+			if(clearStage < 150){
 				BTN_RIGHT.SetActive(false);
 			}
 			else{
@@ -155,7 +155,7 @@ public class SelectMap_TopButton : MonoBehaviour {
 			break;
 		case 16:
 			BTN_LEFT.SetActive(true);
-			if(TempNum < 160){
+			if(clearStage < 160){
 				BTN_RIGHT.SetActive(false);
 			}
 			else{
@@ -164,7 +164,7 @@ public class SelectMap_TopButton : MonoBehaviour {
 			break;
 		case 17:
 			BTN_LEFT.SetActive(true);
-			if(TempNum < 170){
+			if(clearStage < 170){
 				BTN_RIGHT.SetActive(false);
 			}
 			else{
@@ -173,7 +173,7 @@ public class SelectMap_TopButton : MonoBehaviour {
 			break;
 		case 18:
 			BTN_LEFT.SetActive(true);
-			if(TempNum < 180){
+			if(clearStage < 180){
 				BTN_RIGHT.SetActive(false);
 			}
 			else{
@@ -182,7 +182,7 @@ public class SelectMap_TopButton : MonoBehaviour {
 			break;
 		case 19:
 			BTN_LEFT.SetActive(true);
-			if(TempNum < 190){
+			if(clearStage < 190){
 				BTN_RIGHT.SetActive(false);
 			}
 			else{
