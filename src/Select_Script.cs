@@ -24,8 +24,8 @@ public class Select_Script : MonoBehaviour {
 	public UISprite[]		Sprite_DifficultBtn;
 	public UILabel			Label_Difficult;
 
-	void SelectDifficult(int d_int){
-		Select_Difficult = d_int;
+	void SelectDifficult(int difficulty){
+		Select_Difficult = difficulty;
 		SetDifficultUI ();
 		EffectManager.instance.AudioPlay (0);
 	}
@@ -67,8 +67,7 @@ public class Select_Script : MonoBehaviour {
 	void SetStartStage(){
 
 		int Select_Map = 0;
-		int difficult = PlayerPrefs.GetInt ("difficult");
-		switch (difficult) {
+		switch (PlayerPrefs.GetInt ("difficult")) {
 		case 0:
 			Select_Map = PlayerPrefs.GetInt("Stage");
 				break;
