@@ -90,10 +90,10 @@ public class SocialManager : MonoBehaviour {
 			case 1:
 			if(Prime31.PlayGameServices.isSignedIn()){
 				
-				// Case 1 ignores RankScore and submits R_[3] / R_[5] cut to an int, e.g. 950 / 4
-				// gives 237. It posts to entry 3, the same board as case 4.
-				float[] R_ = DataBaseScript.instance.PlayerAbilityGet();
-				int DamageGet = (int)(R_[3] / R_[5]);
+				// Case 1 ignores RankScore and submits playerStatus[3] / playerStatus[5] cut to an int,
+				// e.g. 950 / 4 gives 237. It posts to entry 3, the same board as case 4.
+				float[] playerStatus = DataBaseScript.instance.PlayerAbilityGet();
+				int DamageGet = (int)(playerStatus[3] / playerStatus[5]);
 				Prime31.PlayGameServices.submitScore(A_Leaderboard[3],DamageGet);
 			}
 			break;
