@@ -24,32 +24,22 @@ public class DataBaseScript : MonoBehaviour {
 
 	// Boss_Time
 	public int Max_BossRaid_Ticket(){
-		int MaxTickets = 0;
-		int Base_Lv = 1;
-		int MyLv = 0;
-
-		MyLv = Singleton<DataManager>.Instance.gameData.Upgrade_Ability_Lv [3];
+		int Base_Tickets = 1;
+		int MyLv = Singleton<DataManager>.Instance.gameData.Upgrade_Ability_Lv [3];
 		int GetEffect_Value = (int)GetData_Upgrade_Gem (3, MyLv);
 
 		// One base ticket plus one per level of upgrade 3. Lv 2 gives 3 tickets.
-		MaxTickets = Base_Lv + GetEffect_Value;
-
-		return MaxTickets;
+		return Base_Tickets + GetEffect_Value;
 
 	}
 
 	public float Max_BossRaid_Time(){
-		float CoolTime = 0f;
-		float Base_Lv = 7*60f;
-		int MyLv = 0;
-		
-		MyLv = Singleton<DataManager>.Instance.gameData.Upgrade_Ability_Lv [4];
+		float Base_Time = 7*60f;
+		int MyLv = Singleton<DataManager>.Instance.gameData.Upgrade_Ability_Lv [4];
 		float GetEffect_Value = GetData_Upgrade_Gem (4, MyLv);
 		
 		// The base is 420 seconds, reduced by 5% per level. Lv 10 gives 420 - 210 = 210 seconds.
-		CoolTime = Base_Lv - Base_Lv * GetEffect_Value / 100f;
-
-		return CoolTime;
+		return Base_Time - Base_Time * GetEffect_Value / 100f;
 	}
 
 
@@ -59,42 +49,36 @@ public class DataBaseScript : MonoBehaviour {
 	/// slots 1/21 and 2/22.
 	/// </summary>
 	public int GetData_Added_Dam_Charm(){
-		int charmvalue = 0;
-		int lv1_ = Singleton<DataManager>.Instance.gameData.Upgrade_Ability_Lv [0];
-		int lv2_ = Singleton<DataManager>.Instance.gameData.Upgrade_Ability_Lv [20];
+		int gemLv = Singleton<DataManager>.Instance.gameData.Upgrade_Ability_Lv [0];
+		int puppleLv = Singleton<DataManager>.Instance.gameData.Upgrade_Ability_Lv [20];
 
 	
-		int add1 = (int)GetData_Upgrade_Gem (0, lv1_);
-		int add2 = (int)GetData_Upgrade_Pupple (20, lv2_);
+		int gemAdd = (int)GetData_Upgrade_Gem (0, gemLv);
+		int puppleAdd = (int)GetData_Upgrade_Pupple (20, puppleLv);
 
-		charmvalue = add1 + add2;
-		return charmvalue;
+		return gemAdd + puppleAdd;
 	}
 
 	public int GetData_Added_Hp_Charm(){
-		int charmvalue = 0;
-		int lv1_ = Singleton<DataManager>.Instance.gameData.Upgrade_Ability_Lv [1];
-		int lv2_ = Singleton<DataManager>.Instance.gameData.Upgrade_Ability_Lv [21];
+		int gemLv = Singleton<DataManager>.Instance.gameData.Upgrade_Ability_Lv [1];
+		int puppleLv = Singleton<DataManager>.Instance.gameData.Upgrade_Ability_Lv [21];
 		
 		
-		int add1 = (int)GetData_Upgrade_Gem (1, lv1_);
-		int add2 = (int)GetData_Upgrade_Pupple (21, lv2_);
+		int gemAdd = (int)GetData_Upgrade_Gem (1, gemLv);
+		int puppleAdd = (int)GetData_Upgrade_Pupple (21, puppleLv);
 		
-		charmvalue = add1 + add2;
-		return charmvalue;
+		return gemAdd + puppleAdd;
 	}
 
 	public int GetData_Added_Defense_Charm(){
-		int charmvalue = 0;
-		int lv1_ = Singleton<DataManager>.Instance.gameData.Upgrade_Ability_Lv [2];
-		int lv2_ = Singleton<DataManager>.Instance.gameData.Upgrade_Ability_Lv [22];
+		int gemLv = Singleton<DataManager>.Instance.gameData.Upgrade_Ability_Lv [2];
+		int puppleLv = Singleton<DataManager>.Instance.gameData.Upgrade_Ability_Lv [22];
 		
 		
-		int add1 = (int)GetData_Upgrade_Gem (2, lv1_);
-		int add2 = (int)GetData_Upgrade_Pupple (22, lv2_);
+		int gemAdd = (int)GetData_Upgrade_Gem (2, gemLv);
+		int puppleAdd = (int)GetData_Upgrade_Pupple (22, puppleLv);
 		
-		charmvalue = add1 + add2;
-		return charmvalue;
+		return gemAdd + puppleAdd;
 	}
 
 	/// <summary>
@@ -384,11 +368,7 @@ public class DataBaseScript : MonoBehaviour {
 	/// Converts a rate into a count per 60, truncated. as_ 1.5 gives 40, and as_ 0.7 gives 85.
 	/// </summary>
 	public int Get_As_Change(float as_){
-		int changeas = 0;
-		changeas = (int)(60/as_);
-
-
-		return changeas;
+		return (int)(60/as_);
 	}
 	
 	/// <summary>
@@ -1538,7 +1518,6 @@ public class DataBaseScript : MonoBehaviour {
 	
 
 	public int BUYARTIPACK_SLIVER(){
-		int ARTIPACK_RETURN = 0;
 		int GRADE_RETRUN = 0;
 		float[] Player_Status_ = instance.PlayerAbilityGet ();
 		float[] Artipack_Status_ = instance.DataGetArtipackMix ();
@@ -1562,12 +1541,10 @@ public class DataBaseScript : MonoBehaviour {
 			GRADE_RETRUN = 1;
 		}
 		
-		ARTIPACK_RETURN = GETARTIPACK_GRADE (GRADE_RETRUN);
-		return ARTIPACK_RETURN;
+		return GETARTIPACK_GRADE (GRADE_RETRUN);
 	}
 
 	public int BUYARTIPACK_GOLD(){
-		int ARTIPACK_RETURN = 0;
 		int GRADE_RETRUN = 0;
 		float[] Player_Status_ = instance.PlayerAbilityGet ();
 		float[] Artipack_Status_ = instance.DataGetArtipackMix ();
@@ -1593,8 +1570,7 @@ public class DataBaseScript : MonoBehaviour {
 			GRADE_RETRUN = 3;
 		}
 		
-		ARTIPACK_RETURN = GETARTIPACK_GRADE (GRADE_RETRUN);
-		return ARTIPACK_RETURN;
+		return GETARTIPACK_GRADE (GRADE_RETRUN);
 	}
 
 	/// <summary>
