@@ -516,8 +516,7 @@ public class DataBaseScript : MonoBehaviour {
 		get_data[0] = string.Empty; // get description
 		get_data[1] = string.Empty;// get percent;
 
-		int SetSoulvalue = Get_Data_Pet (petindex_) [1];
-		int SetValue = Get_Data_Pet (petindex_) [2];
+		int SoulValue = Get_Data_Pet (petindex_) [2];
 		switch (petindex_) {
 		case 0:
 			get_data[0] = string.Empty + DataTableManager.Instance.GetLanguageData(49);
@@ -525,11 +524,11 @@ public class DataBaseScript : MonoBehaviour {
 			break;
 		case 1:
 			get_data[0] = string.Empty + DataTableManager.Instance.GetLanguageData(323);
-			get_data[1] = DataTableManager.Instance.GetLanguageData(31) + " +" + SetValue +"%";	// 데미지 
+			get_data[1] = DataTableManager.Instance.GetLanguageData(31) + " +" + SoulValue +"%";	// 데미지 
 			break;
 		case 2:
 			get_data[0] = string.Empty + DataTableManager.Instance.GetLanguageData(324);
-			get_data[1] = DataTableManager.Instance.GetLanguageData(51) + " +" + SetValue +"%";	// HP
+			get_data[1] = DataTableManager.Instance.GetLanguageData(51) + " +" + SoulValue +"%";	// HP
 			break;
 		case 3:
 			get_data[0] = string.Empty + DataTableManager.Instance.GetLanguageData(325);
@@ -1020,26 +1019,26 @@ public class DataBaseScript : MonoBehaviour {
 	}
 
 	public int PlayerUpgradeGet(int UpgradeNum, int UpgradeLv){
-		int Price = 0;
+		int Value = 0;
 		
 		switch(UpgradeNum){
 		case 0:
-			Price = 20 + UpgradeLv*4;
+			Value = 20 + UpgradeLv*4;
 			break;
 		case 1:
 			// 30 plus 3 per level, truncated through float. Lv 5 gives 30 + 15 = 45.
-			Price = 30 + (int)(UpgradeLv*0.1f*30);
+			Value = 30 + (int)(UpgradeLv*0.1f*30);
 
 			break;
 		case 2:
-			Price = 100 + UpgradeLv*UpgradeLv*150;
+			Value = 100 + UpgradeLv*UpgradeLv*150;
 			break;
 		case 3:
-			Price = 100 + UpgradeLv*UpgradeLv*150;
+			Value = 100 + UpgradeLv*UpgradeLv*150;
 			break;
 		}
 		
-		return Price;
+		return Value;
 	}
 
 	/// <summary>
@@ -1050,43 +1049,43 @@ public class DataBaseScript : MonoBehaviour {
 
 		float CharLv = Singleton<DataManager>.Instance.gameData.playerLevel;
 		float CharExp = Singleton<DataManager>.Instance.gameData.playerExp;
-		float HpLv = 500;
+		float Hp = 500;
 		float Damage = 100;
 		float Block =10;
 		float Dodge = 0.5f;
 		float Critical = 10f;
 
-		int[] PetLv = Singleton<DataManager>.Instance.gameData.AmmoLv;
+		int[] AmmoLv = Singleton<DataManager>.Instance.gameData.AmmoLv;
 		
 		// HP is 100 plus the hp values of all eight ammo types at their current levels. Each value
 		// is truncated before summing. AmmoLv must hold at least eight entries.
-		HpLv = 100 + (int)DataGetAmmo(0,PetLv[0])[1] + (int)DataGetAmmo(1,PetLv[1])[1] + (int)DataGetAmmo(2,PetLv[2])[1]
-				+ (int)DataGetAmmo(3,PetLv[3])[1] + (int)DataGetAmmo(4,PetLv[4])[1] + (int)DataGetAmmo(5,PetLv[5])[1] 
-				+ (int)DataGetAmmo(6,PetLv[6])[1] + (int)DataGetAmmo(7,PetLv[7])[1];
+		Hp = 100 + (int)DataGetAmmo(0,AmmoLv[0])[1] + (int)DataGetAmmo(1,AmmoLv[1])[1] + (int)DataGetAmmo(2,AmmoLv[2])[1]
+				+ (int)DataGetAmmo(3,AmmoLv[3])[1] + (int)DataGetAmmo(4,AmmoLv[4])[1] + (int)DataGetAmmo(5,AmmoLv[5])[1] 
+				+ (int)DataGetAmmo(6,AmmoLv[6])[1] + (int)DataGetAmmo(7,AmmoLv[7])[1];
 		
 		// Block sums the ammo attack values (index 0) and Critical sums the critical values (index
 		// 2).
-		Block = 0 + (int)DataGetAmmo(0, PetLv[0])[0] + (int)DataGetAmmo(1, PetLv[1])[0] + (int)DataGetAmmo(2, PetLv[2])[0] 
-			+ (int)DataGetAmmo(3, PetLv[3])[0] + (int)DataGetAmmo(4, PetLv[4])[0] + (int)DataGetAmmo(5, PetLv[5])[0] 
-				+ (int)DataGetAmmo(6, PetLv[6])[0] + (int)DataGetAmmo(7, PetLv[7])[0];
+		Block = 0 + (int)DataGetAmmo(0, AmmoLv[0])[0] + (int)DataGetAmmo(1, AmmoLv[1])[0] + (int)DataGetAmmo(2, AmmoLv[2])[0] 
+			+ (int)DataGetAmmo(3, AmmoLv[3])[0] + (int)DataGetAmmo(4, AmmoLv[4])[0] + (int)DataGetAmmo(5, AmmoLv[5])[0] 
+				+ (int)DataGetAmmo(6, AmmoLv[6])[0] + (int)DataGetAmmo(7, AmmoLv[7])[0];
 		
-		Critical = 0 + (int)DataGetAmmo(0,PetLv[0])[2] + (int)DataGetAmmo(1,PetLv[1])[2] + (int)DataGetAmmo(2,PetLv[2])[2]
-				+ (int)DataGetAmmo(3,PetLv[3])[2] + (int)DataGetAmmo(4,PetLv[4])[2] + (int)DataGetAmmo(5,PetLv[5])[2]
-				+ (int)DataGetAmmo(6,PetLv[6])[2] + (int)DataGetAmmo(7,PetLv[7])[2];
+		Critical = 0 + (int)DataGetAmmo(0,AmmoLv[0])[2] + (int)DataGetAmmo(1,AmmoLv[1])[2] + (int)DataGetAmmo(2,AmmoLv[2])[2]
+				+ (int)DataGetAmmo(3,AmmoLv[3])[2] + (int)DataGetAmmo(4,AmmoLv[4])[2] + (int)DataGetAmmo(5,AmmoLv[5])[2]
+				+ (int)DataGetAmmo(6,AmmoLv[6])[2] + (int)DataGetAmmo(7,AmmoLv[7])[2];
 		
 		int WeaponIndex = Singleton<DataManager>.Instance.gameData.Sword_Index[0];
 		int WeaponPlus = Singleton<DataManager>.Instance.gameData.Sword_Plus[0];
 		// Only the first sword slot counts. Element [1] of the weapon data is returned in the
 		// Dodge position.
 		float weaponDamage = DataTableManager.Instance.GetWeaponData(WeaponPlus, WeaponIndex)[0];
-		float weaponBlock = DataTableManager.Instance.GetWeaponData(WeaponPlus, WeaponIndex)[1];
+		float weaponAtSpeed = DataTableManager.Instance.GetWeaponData(WeaponPlus, WeaponIndex)[1];
 		Damage = weaponDamage;
-		Dodge = weaponBlock;
+		Dodge = weaponAtSpeed;
 
 		float[] PlayerAbility = new float[7];
 		PlayerAbility[0] = CharLv;
 		PlayerAbility[1] = CharExp;
-		PlayerAbility[2] = HpLv;
+		PlayerAbility[2] = Hp;
 		PlayerAbility[3] = Damage;
 		PlayerAbility[4] = Block;
 		PlayerAbility[5] = Dodge;
@@ -1262,59 +1261,59 @@ public class DataBaseScript : MonoBehaviour {
 	/// </summary>
 	public float[] DataGetAmmo(int Ammonum, int AmmoLv){
 		
-		float Pet_Atk = 0;
-		float Pet_Hp = 0;
-		float Pet_Critical = 0;
-		float Pet_Price_Upgrade = 0;
+		float Ammo_Atk = 0;
+		float Ammo_Hp = 0;
+		float Ammo_Critical = 0;
+		float Ammo_Price_Upgrade = 0;
 		
 		switch (Ammonum) {
 		case 0:
-			Pet_Atk = 0;
-			Pet_Hp = 0;
-			Pet_Critical = 3 + 3 * AmmoLv;
-			Pet_Price_Upgrade = 100 + AmmoLv*AmmoLv*30;
+			Ammo_Atk = 0;
+			Ammo_Hp = 0;
+			Ammo_Critical = 3 + 3 * AmmoLv;
+			Ammo_Price_Upgrade = 100 + AmmoLv*AmmoLv*30;
 			break;
 		case 1:
-			Pet_Atk = 8 + 8*AmmoLv;
-			Pet_Hp = 3 + 3*AmmoLv;
-			Pet_Critical = 0;
-			Pet_Price_Upgrade = 130 + AmmoLv*AmmoLv*35;
+			Ammo_Atk = 8 + 8*AmmoLv;
+			Ammo_Hp = 3 + 3*AmmoLv;
+			Ammo_Critical = 0;
+			Ammo_Price_Upgrade = 130 + AmmoLv*AmmoLv*35;
 			break;
 		case 2:
-			Pet_Atk = 0;
-			Pet_Hp = 0;
-			Pet_Critical = 5 + 5*AmmoLv;
-			Pet_Price_Upgrade = 130 + AmmoLv*AmmoLv*35;
+			Ammo_Atk = 0;
+			Ammo_Hp = 0;
+			Ammo_Critical = 5 + 5*AmmoLv;
+			Ammo_Price_Upgrade = 130 + AmmoLv*AmmoLv*35;
 			break;
 		case 3:
-			Pet_Atk = 6 + 6 * AmmoLv;
-			Pet_Hp = 1+ 1*AmmoLv;
-			Pet_Critical = 0;
-			Pet_Price_Upgrade = 130 + AmmoLv*AmmoLv*35;
+			Ammo_Atk = 6 + 6 * AmmoLv;
+			Ammo_Hp = 1+ 1*AmmoLv;
+			Ammo_Critical = 0;
+			Ammo_Price_Upgrade = 130 + AmmoLv*AmmoLv*35;
 			break;
 		case 4:
-			Pet_Atk = 10 + 10*AmmoLv;
-			Pet_Hp = 10 + 10*AmmoLv;
-			Pet_Critical = 0;
-			Pet_Price_Upgrade = 200 + AmmoLv*AmmoLv*80;
+			Ammo_Atk = 10 + 10*AmmoLv;
+			Ammo_Hp = 10 + 10*AmmoLv;
+			Ammo_Critical = 0;
+			Ammo_Price_Upgrade = 200 + AmmoLv*AmmoLv*80;
 			break;
 		case 5:
-			Pet_Atk = 10 + 10*AmmoLv;
-			Pet_Hp = 4 + 4*AmmoLv;
-			Pet_Critical = 0;
-			Pet_Price_Upgrade = 130 + AmmoLv*AmmoLv*35;
+			Ammo_Atk = 10 + 10*AmmoLv;
+			Ammo_Hp = 4 + 4*AmmoLv;
+			Ammo_Critical = 0;
+			Ammo_Price_Upgrade = 130 + AmmoLv*AmmoLv*35;
 			break;
 		case 6:
-			Pet_Atk = 8 + 8*AmmoLv;
-			Pet_Hp = 3 + 3*AmmoLv;
-			Pet_Critical = 0;
-			Pet_Price_Upgrade = 130 + AmmoLv*AmmoLv*35;
+			Ammo_Atk = 8 + 8*AmmoLv;
+			Ammo_Hp = 3 + 3*AmmoLv;
+			Ammo_Critical = 0;
+			Ammo_Price_Upgrade = 130 + AmmoLv*AmmoLv*35;
 			break;
 		case 7:
-			Pet_Atk = 8 + 8*AmmoLv;
-			Pet_Hp = 2 + 2*AmmoLv;
-			Pet_Critical = 0;
-			Pet_Price_Upgrade = 130 + AmmoLv*AmmoLv*35;
+			Ammo_Atk = 8 + 8*AmmoLv;
+			Ammo_Hp = 2 + 2*AmmoLv;
+			Ammo_Critical = 0;
+			Ammo_Price_Upgrade = 130 + AmmoLv*AmmoLv*35;
 			break;
 		}
 
@@ -1322,24 +1321,24 @@ public class DataBaseScript : MonoBehaviour {
 		// x5, x10, and x20 from lv 100 up. Type 1 at lv 60 gives (130+3600*35)*2 = 252,260.
 		if (AmmoLv < 60) {
 		}else if(60<=AmmoLv && AmmoLv<70){
-			Pet_Price_Upgrade *= 2;
+			Ammo_Price_Upgrade *= 2;
 		}else if(70<=AmmoLv && AmmoLv<80){
-			Pet_Price_Upgrade *= 3;
+			Ammo_Price_Upgrade *= 3;
 		}else if(80<=AmmoLv && AmmoLv<90){
-			Pet_Price_Upgrade *= 5;
+			Ammo_Price_Upgrade *= 5;
 		}else if(90<=AmmoLv && AmmoLv<100){
-			Pet_Price_Upgrade *= 10;
+			Ammo_Price_Upgrade *= 10;
 		}else{
-			Pet_Price_Upgrade *= 20;
+			Ammo_Price_Upgrade *= 20;
 		}
 		
-		float[] Pet_Value = new float[4];
-		Pet_Value [0] = Pet_Atk;
-		Pet_Value [1] = Pet_Hp;
-		Pet_Value [2] = Pet_Critical;
-		Pet_Value [3] = Pet_Price_Upgrade;
+		float[] Ammo_Value = new float[4];
+		Ammo_Value [0] = Ammo_Atk;
+		Ammo_Value [1] = Ammo_Hp;
+		Ammo_Value [2] = Ammo_Critical;
+		Ammo_Value [3] = Ammo_Price_Upgrade;
 		
-		return Pet_Value;
+		return Ammo_Value;
 	}
 
 	public int[] DataGet_Key_Break(int itemgrade_){
@@ -1584,9 +1583,9 @@ public class DataBaseScript : MonoBehaviour {
 		bool is_loop = true;
 		int returnNum = 0;
 		while(is_loop){
-			int Artipackumber = Random.Range(1,(MaxArtifactNumber + 1));
-			if(DataTableManager.Instance.refArtifact[Artipackumber].ITEM_RARITY == Grade_Num_){
-				returnNum = Artipackumber;
+			int ArtipackNumber = Random.Range(1,(MaxArtifactNumber + 1));
+			if(DataTableManager.Instance.refArtifact[ArtipackNumber].ITEM_RARITY == Grade_Num_){
+				returnNum = ArtipackNumber;
 				is_loop = false;
 			}
 			if(errorcut <= 0){
@@ -1630,14 +1629,14 @@ public class DataBaseScript : MonoBehaviour {
 		float[] Artipack_Status_ = instance.DataGetArtipackMix ();
 		int main_Plus_ = 0;
 
-		int Abilitynum = GET_PERSENT_DRAW_WEAPON (2);
-		int Abilitynum_3 = GET_PERSENT_DRAW_WEAPON (3);
-		int Abilitynum_4 = GET_PERSENT_DRAW_WEAPON (4);
-		int Abilitynum_5 = GET_PERSENT_DRAW_WEAPON (5);
+		int Persent_2 = GET_PERSENT_DRAW_WEAPON (2);
+		int Persent_3 = GET_PERSENT_DRAW_WEAPON (3);
+		int Persent_4 = GET_PERSENT_DRAW_WEAPON (4);
+		int Persent_5 = GET_PERSENT_DRAW_WEAPON (5);
 
 		// main_Plus_ is 0 here, so both boosts add nothing and the table odds apply as they are.
-		Abilitynum_4 += (int)(Abilitynum_4*main_Plus_*0.01f);
-		Abilitynum_5 += (int)(Abilitynum_5*main_Plus_*0.005f);
+		Persent_4 += (int)(Persent_4*main_Plus_*0.01f);
+		Persent_5 += (int)(Persent_5*main_Plus_*0.005f);
 	
 		// Draws 1..10000 inclusive, since Random.Range with ints excludes the upper bound. With
 		// main_Plus_ at 0 the bands are: 9990..10000 gives grade 5 (11 values), 9690..9989 gives
@@ -1646,13 +1645,13 @@ public class DataBaseScript : MonoBehaviour {
 		// other bands.
 		int RankPer = Random.Range (1, 10001);
 
-		if (RankPer >= 10000-Abilitynum_5) {
+		if (RankPer >= 10000-Persent_5) {
 			Grade_Num_ = 5;
-		}else if(RankPer >= 10000-Abilitynum_5-Abilitynum_4 && RankPer<10000-Abilitynum_5){
+		}else if(RankPer >= 10000-Persent_5-Persent_4 && RankPer<10000-Persent_5){
 			Grade_Num_ = 4;
-		}else if(RankPer >= 10000-Abilitynum_5-Abilitynum_4-Abilitynum_3 && RankPer<10000-Abilitynum_5-Abilitynum_4){
+		}else if(RankPer >= 10000-Persent_5-Persent_4-Persent_3 && RankPer<10000-Persent_5-Persent_4){
 			Grade_Num_ = 3;
-		}else if(RankPer < (10000-Abilitynum_5-Abilitynum_4-Abilitynum_3)){
+		}else if(RankPer < (10000-Persent_5-Persent_4-Persent_3)){
 			Grade_Num_ = 2;
 		}
 		
@@ -1664,7 +1663,7 @@ public class DataBaseScript : MonoBehaviour {
 	/// s=5 and shows "02:05". Zero or negative input shows "0:00".
 	/// </summary>
 	public string SecondToTime(int getsec){
-		string sec_sec;
+		string timeText;
 		string time_h, time_m, time_s;
 		int hour_ = getsec / (3600);
 		int min_ = (getsec - 3600 * hour_) / 60;
@@ -1687,12 +1686,12 @@ public class DataBaseScript : MonoBehaviour {
 		}
 
 		if (getsec <= 0) {
-			sec_sec = "0:00";
+			timeText = "0:00";
 		}else{
-			sec_sec = time_m + ":" + time_s;
+			timeText = time_m + ":" + time_s;
 		}
 
-		return sec_sec;
+		return timeText;
 	}
 
 	/// <summary>
@@ -1700,7 +1699,7 @@ public class DataBaseScript : MonoBehaviour {
 	/// input shows "0:00", not a three-part string.
 	/// </summary>
 	public string SecondToTime_3(int getsec){
-		string sec_sec;
+		string timeText;
 		string time_h, time_m, time_s;
 		int hour_ = getsec / (3600);
 		int min_ = (getsec - 3600 * hour_) / 60;
@@ -1723,12 +1722,12 @@ public class DataBaseScript : MonoBehaviour {
 		}
 		
 		if (getsec <= 0) {
-			sec_sec = "0:00";
+			timeText = "0:00";
 		}else{
-			sec_sec = time_h + ":" + time_m + ":" + time_s;
+			timeText = time_h + ":" + time_m + ":" + time_s;
 		}
 		
-		return sec_sec;
+		return timeText;
 	}
 
 	public string Get_String_Number_Gold(double gold_numb_){
