@@ -10,8 +10,8 @@ public class Language_Set_Csv : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-		int i = PlayerPrefs.GetInt ("Language");
-		GetComponent<UILabel> ().trueTypeFont = FontManager.Instance.Font_UI [i];
+		int language = PlayerPrefs.GetInt ("Language");
+		GetComponent<UILabel> ().trueTypeFont = FontManager.Instance.Font_UI [language];
         GetComponent<UILabel>().text = "" + DataTableManager.Instance.GetLanguageData(CSVNUM);
     }
 
@@ -32,8 +32,8 @@ public class Language_Set_Csv_Add : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-		int i = PlayerPrefs.GetInt ("Language");
-		GetComponent<UILabel> ().trueTypeFont = FontManager.Instance.Font_UI [i];
+		int language = PlayerPrefs.GetInt ("Language");
+		GetComponent<UILabel> ().trueTypeFont = FontManager.Instance.Font_UI [language];
 
 		GetComponent<UILabel>().text = F_AddString + DataTableManager.Instance.GetLanguageData(CSVNUM) + B_AddString;
     }
@@ -55,8 +55,8 @@ public class Language_Set_Csv_Mix : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-		int i = PlayerPrefs.GetInt ("Language");
-		GetComponent<UILabel> ().trueTypeFont = FontManager.Instance.Font_UI [i];
+		int language = PlayerPrefs.GetInt ("Language");
+		GetComponent<UILabel> ().trueTypeFont = FontManager.Instance.Font_UI [language];
 
 		GetComponent<UILabel>().text = F_AddString + DataTableManager.Instance.GetLanguageData(CSVNUM) + M_AddString + DataTableManager.Instance.GetLanguageData (CSVNUM2) + B_AddString;
     }

@@ -26,16 +26,16 @@ public class Character_Localize : MonoBehaviour {
     void SetFont()
     {
 
-        int k = PlayerPrefs.GetInt("Language");
+        int language = PlayerPrefs.GetInt("Language");
 
 
-        Label_SkillName[0].trueTypeFont = FontManager.Instance.Font_UI[k];
-        Label_SkillName[1].trueTypeFont = FontManager.Instance.Font_UI[k];
-        Label_SkillName[2].trueTypeFont = FontManager.Instance.Font_UI[k];
+        Label_SkillName[0].trueTypeFont = FontManager.Instance.Font_UI[language];
+        Label_SkillName[1].trueTypeFont = FontManager.Instance.Font_UI[language];
+        Label_SkillName[2].trueTypeFont = FontManager.Instance.Font_UI[language];
 
-        Label_SkillText[0].trueTypeFont = FontManager.Instance.Font_UI[k];
-        Label_SkillText[1].trueTypeFont = FontManager.Instance.Font_UI[k];
-        Label_SkillText[2].trueTypeFont = FontManager.Instance.Font_UI[k];
+        Label_SkillText[0].trueTypeFont = FontManager.Instance.Font_UI[language];
+        Label_SkillText[1].trueTypeFont = FontManager.Instance.Font_UI[language];
+        Label_SkillText[2].trueTypeFont = FontManager.Instance.Font_UI[language];
 
 
 

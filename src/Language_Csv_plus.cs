@@ -13,8 +13,8 @@ public class Language_Csv_plus : MonoBehaviour {
     // Use this for initialization
     void Start () {
 		// With no saved key, GetInt returns 0, so Font_UI[0] is used.
-		int i = PlayerPrefs.GetInt ("Language");
-		GetComponent<UILabel> ().trueTypeFont = FontManager.Instance.Font_UI [i];
+		int language = PlayerPrefs.GetInt ("Language");
+		GetComponent<UILabel> ().trueTypeFont = FontManager.Instance.Font_UI [language];
         GetComponent<UILabel>().text = PRI + DataTableManager.Instance.GetLanguageData(CSVNUM) + BACK;
     }
 	
