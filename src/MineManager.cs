@@ -46,12 +46,12 @@ public class MineManager : MonoBehaviour {
 		if(GetGem != 0){
 			Mine_Active = true;
 		}
-		int lv_2 = Singleton<DataManager>.Instance.gameData.UpgradeLv[2];
-		int Lv_3 = Singleton<DataManager>.Instance.gameData.UpgradeLv[3];
+		int Upgrade_MaxLv = Singleton<DataManager>.Instance.gameData.UpgradeLv[2];
+		int Upgrade_SpeedLv = Singleton<DataManager>.Instance.gameData.UpgradeLv[3];
 		// Each level of upgrade 3 cuts 2 s, e.g. level 5 gives 50 s; level 30 reaches 0.
-		GetInterval = 60 -(2*Lv_3);
+		GetInterval = 60 -(2*Upgrade_SpeedLv);
 		// Each level of upgrade 2 raises the cap, e.g. level 3 allows 13 gems.
-		MaxGetGem = 10+lv_2;
+		MaxGetGem = 10+Upgrade_MaxLv;
 	}
 	
 	void Mine_Mining(){
@@ -83,7 +83,6 @@ public class MineManager : MonoBehaviour {
 
 	void MaxCheck(){
 
-		string ErrorMessage = ""+DataTableManager.Instance.GetLanguageData(210);
-		EffectManager.instance.SystemMessage(ErrorMessage,8);
+		EffectManager.instance.SystemMessage(""+DataTableManager.Instance.GetLanguageData(210),8);
 	}
 }
