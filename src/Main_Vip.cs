@@ -27,7 +27,7 @@ public class Main_Vip : MonoBehaviour {
         instance = this;
     }
 
-    void CheckID()
+    void SaveVersion()
     {
         // Stores the version on every Start for Label_Version to read.
         PlayerPrefs.SetString("VERSION", Version);
@@ -35,7 +35,7 @@ public class Main_Vip : MonoBehaviour {
 
     void Start()
     {
-        CheckID();
+        SaveVersion();
     }
 
 
