@@ -1223,7 +1223,7 @@ public class DataBaseScript : MonoBehaviour {
 		float[] Total_Number = new float[10];
 		// Sums the ten stat slots across the three equipped artifacts, inventory positions 0..2.
 		// Empty positions (id 0) add nothing.
-		for (int i = 0; i < 10; i++) {
+		for (int i = 0; i < Total_Number.Length; i++) {
 			Total_Number[i] = DataGetArtipack (Singleton<DataManager>.Instance.gameData.Artifact_Inven [0], Singleton<DataManager>.Instance.gameData.Artifact_Inven_Lv [0]) [i]
 			+ DataGetArtipack (Singleton<DataManager>.Instance.gameData.Artifact_Inven [1], Singleton<DataManager>.Instance.gameData.Artifact_Inven_Lv [1]) [i] 
 			+ DataGetArtipack (Singleton<DataManager>.Instance.gameData.Artifact_Inven [2], Singleton<DataManager>.Instance.gameData.Artifact_Inven_Lv [2]) [i];
