@@ -169,7 +169,6 @@ public class Weapon_Script : MonoBehaviour
 	void SetInvenArray()
 	{
 		EffectManager.instance.AudioPlay(0);
-		int selectsword = SeletedSword;
 		// Moves the selected sword to slot 0 and shifts the swords that were before it back by
 		// one, keeping their order. For example, with slots A B C D and C selected, the result is
 		// C A B D.
@@ -185,7 +184,7 @@ public class Weapon_Script : MonoBehaviour
 			instance_plus[i] = 0;
 			instance_lock[i] = false;
 		}
-		CheckArray_Sword(selectsword);
+		CheckArray_Sword(SeletedSword);
 
 		// Slot 0 of the scratch copy is never written by CheckArray_Sword, so the selected sword
 		// is put there by hand.
@@ -324,11 +323,11 @@ public class Weapon_Script : MonoBehaviour
 				Weapon_Database.instance.GetDataSword();
 				SelectSword(SeletedSword);
 
-				int empty = DataManager.Instance.gameData.Sword_Plus[SeletedSword];
+				int newPlus = DataManager.Instance.gameData.Sword_Plus[SeletedSword];
 				
 				// The achievement fires only when the plus reaches exactly 5, so it cannot fire
 				// twice for the same step.
-				if(empty == 5)
+				if(newPlus == 5)
 				{	
 					SocialManager.instance.AchieveEnd(11);
 				}
@@ -367,11 +366,11 @@ public class Weapon_Script : MonoBehaviour
 		SelectedWeaponGrade = DataTableManager.Instance.refWeapon[index].ITEM_RARITY;
 
 		int[] keygetnums = DataBaseScript.instance.DataGet_Key_Break(SelectedWeaponGrade);
-		int _s = keygetnums[0];
-		int _g = keygetnums[1];
-		EffectManager.instance.SystemMessage_KeyGet(_s,_g);
-		DataManager.Instance.gameData.s_key += _s;
-		DataManager.Instance.gameData.g_key += _g;
+		int sKey = keygetnums[0];
+		int gKey = keygetnums[1];
+		EffectManager.instance.SystemMessage_KeyGet(sKey,gKey);
+		DataManager.Instance.gameData.s_key += sKey;
+		DataManager.Instance.gameData.g_key += gKey;
 		
 		SetSellArray();
 		WS_S_SELL_STATE = 0;
@@ -387,11 +386,11 @@ public class Weapon_Script : MonoBehaviour
 		DataManager.Instance.LoadData();
 		EffectManager.instance.AudioPlay(4);
 		
-		int _s = Price_Break_All[0];
-		int _g = Price_Break_All[1];
-		EffectManager.instance.SystemMessage_KeyGet(_s,_g);
-		DataManager.Instance.gameData.s_key += _s;
-		DataManager.Instance.gameData.g_key += _g;
+		int sKey = Price_Break_All[0];
+		int gKey = Price_Break_All[1];
+		EffectManager.instance.SystemMessage_KeyGet(sKey,gKey);
+		DataManager.Instance.gameData.s_key += sKey;
+		DataManager.Instance.gameData.g_key += gKey;
 		
 		
 		SetSellArray_All(Select_wp_star);
@@ -435,20 +434,20 @@ public class Weapon_Script : MonoBehaviour
 		WS_S_SELL_STATE = 0;
 	}
 
-	void SelectSword_Btn(int ss_inst)
+	void SelectSword_Btn(int slot)
 	{
 		EffectManager.instance.AudioPlay(0);
-		SelectSword(ss_inst);
+		SelectSword(slot);
 	}
 	/// <summary>
 	/// Picking an empty slot (SwordNum 0) does nothing, so the current selection stays.
 	/// </summary>
-	void SelectSword(int ss)
+	void SelectSword(int slot)
 	{
-		int index_ = Weapon_Database.instance.SwordNum[ss];
+		int index_ = Weapon_Database.instance.SwordNum[slot];
 		if(index_ != 0)
 		{
-			SeletedSword = ss;
+			SeletedSword = slot;
 			Weapon_Database.instance.SetSelect(SeletedSword);
 			SelectedSwordData();
 		}
@@ -649,10 +648,10 @@ public class Weapon_Script : MonoBehaviour
 		Set_OnOff_Inven_Sword();
 	}
 
-	void SelectAmmo(int sa)
+	void SelectAmmo(int ammoIndex)
 	{
 		EffectManager.instance.AudioPlay(0);
-		Ammo_State = sa;
+		Ammo_State = ammoIndex;
 		SetUI_1();
 	}
 
@@ -681,8 +680,7 @@ public class Weapon_Script : MonoBehaviour
 		Label_ItemName.text = ""+DataBaseScript.instance.DataGetAmmoName(Ammo_State);
 
 		
-		float[] abilty1Set = new float[4];
-		abilty1Set = DataBaseScript.instance.DataGetAmmo(Ammo_State, Ammo_Lv[Ammo_State]);
+		float[] abilty1Set = DataBaseScript.instance.DataGetAmmo(Ammo_State, Ammo_Lv[Ammo_State]);
 
 		Label_A_DF.text = "+"+(int)abilty1Set[0];
 		Label_A_HP.text = "+"+(int)abilty1Set[1];
@@ -720,7 +718,7 @@ public class Weapon_Script : MonoBehaviour
 	/// </summary>
 	void ArmorImgSet()
 	{
-		string[] numbSrting = new string[10];
+		string[] numbString = new string[10];
 		for(int i = 0; i < 8; i++)
 		{
 			int intNum = Ammo_Lv[i]+1;
@@ -729,89 +727,89 @@ public class Weapon_Script : MonoBehaviour
 
 				if(Max_SpriteImg[i] < 10)
 				{
-					numbSrting[i] = "00"+Max_SpriteImg[i].ToString();
+					numbString[i] = "00"+Max_SpriteImg[i].ToString();
 				}
 				else if(Max_SpriteImg[i] >= 10 && Max_SpriteImg[i] < 100)
 				{
-					numbSrting[i] = "0"+Max_SpriteImg[i].ToString();
+					numbString[i] = "0"+Max_SpriteImg[i].ToString();
 				}
 				else if(Max_SpriteImg[i] >= 100 && Max_SpriteImg[i] < 1000)
 				{
-					numbSrting[i] = ""+Max_SpriteImg[i].ToString();
+					numbString[i] = ""+Max_SpriteImg[i].ToString();
 				}
 
 			}else
 			{
 				if(intNum < 10)
 				{
-					numbSrting[i] = "00"+intNum.ToString();
+					numbString[i] = "00"+intNum.ToString();
 				}
 				else if(intNum >= 10 && intNum < 100)
 				{
-					numbSrting[i] = "0"+intNum.ToString();
+					numbString[i] = "0"+intNum.ToString();
 				}
 				else if(intNum >= 100 && intNum < 1000)
 				{
-					numbSrting[i] = ""+intNum.ToString();
+					numbString[i] = ""+intNum.ToString();
 				}
 			}
 		}
 
-		string[] armorSrting = new string[10];
-		armorSrting[0] = "AC"+numbSrting[0];
-		armorSrting[1] = "HD"+numbSrting[1];
-		armorSrting[2] = "NE"+numbSrting[2];
-		armorSrting[3] = "GL"+numbSrting[3];
-		armorSrting[4] = "AM"+numbSrting[4];
-		armorSrting[5] = "SD"+numbSrting[5];
-		armorSrting[6] = "PA"+numbSrting[6];
-		armorSrting[7] = "SS"+numbSrting[7];
+		string[] armorString = new string[10];
+		armorString[0] = "AC"+numbString[0];
+		armorString[1] = "HD"+numbString[1];
+		armorString[2] = "NE"+numbString[2];
+		armorString[3] = "GL"+numbString[3];
+		armorString[4] = "AM"+numbString[4];
+		armorString[5] = "SD"+numbString[5];
+		armorString[6] = "PA"+numbString[6];
+		armorString[7] = "SS"+numbString[7];
 
 		for(int i = 0; i < 8; i++)
 		{
-			Sprite_Armor_Array[i].spriteName = armorSrting[i];
+			Sprite_Armor_Array[i].spriteName = armorString[i];
 		}
 	
-		Sprite_Armor1.spriteName = armorSrting[Ammo_State];
+		Sprite_Armor1.spriteName = armorString[Ammo_State];
 
 		// Sprite_Armor2 shows the next image, level+2, capped the same way. For example, with a
 		// max of 8, level 6 gives 008, and level 7 also gives 008 because of the cap.
 		if(Ammo_Lv[Ammo_State]+2 > Max_SpriteImg[Ammo_State])
 		{
-			string numsting = "";
+			string numString = "";
 			if(Max_SpriteImg[Ammo_State] < 10)
 			{
-				numsting = "00"+Max_SpriteImg[Ammo_State].ToString();
+				numString = "00"+Max_SpriteImg[Ammo_State].ToString();
 			}
 			else if(Max_SpriteImg[Ammo_State] >= 10 && Max_SpriteImg[Ammo_State] < 100)
 			{
-				numsting = "0"+Max_SpriteImg[Ammo_State].ToString();
+				numString = "0"+Max_SpriteImg[Ammo_State].ToString();
 			}
 			else if(Max_SpriteImg[Ammo_State] >= 100 && Max_SpriteImg[Ammo_State] < 1000)
 			{
-				numsting = ""+Max_SpriteImg[Ammo_State].ToString();
+				numString = ""+Max_SpriteImg[Ammo_State].ToString();
 			}
-			Sprite_Armor2.spriteName = armorSrting[Ammo_State].Substring(0,2)+numsting;
+			Sprite_Armor2.spriteName = armorString[Ammo_State].Substring(0,2)+numString;
 		}
 		else
 		{
 			// Parses back the padded number already chosen for Sprite_Armor1 and adds one. For
 			// example, "007" becomes 8, giving "008".
-			int nUM = int.Parse(numbSrting[Ammo_State]) + 1;
-			string numsting = "";
-			if(nUM < 10)
+			int nextNum = int.Parse(numbString[Ammo_State]) + 1;
+			string numString = "";
+			if(nextNum < 10)
 			{
-				numsting = "00"+nUM.ToString();
+				numString = "00"+nextNum.ToString();
 			}
-			else if(nUM >= 10 && nUM < 100)
+			else if(nextNum >= 10 && nextNum < 100)
 			{
-				numsting = "0"+nUM.ToString();
+				numString = "0"+nextNum.ToString();
 			}
-			else if(nUM >= 100 && nUM < 1000)
+			else if(nextNum >= 100 && nextNum < 1000)
 			{
-				numsting = ""+nUM.ToString();
+				numString = ""+nextNum.ToString();
 			}
-			Sprite_Armor2.spriteName = armorSrting[Ammo_State].Substring(0,2)+numsting;
+			Sprite_Armor2.spriteName = armorString[Ammo_State].Substring(0,2)+numString;
 		}
 	}
 
@@ -983,16 +981,16 @@ public class Weapon_Script : MonoBehaviour
 	/// Closes the sell popup when the tab changes, so it doesn't reappear when the player returns
 	/// to the weapon tab.
 	/// </summary>
-	void SelectTap(int intst)
+	void SelectTap(int tab)
 	{
 		EffectManager.instance.AudioPlay(0);
 		WS_S_SELL_STATE = 0;
-		WS_STATE = intst;
+		WS_STATE = tab;
 	}
 	
-	void SelectTap_Orbs(int intst)
+	void SelectTap_Orbs(int tab)
 	{
-		State_Orbs = intst;
+		State_Orbs = tab;
 		SetUI_Orbs();
 		EffectManager.instance.AudioPlay(0);
 	}
