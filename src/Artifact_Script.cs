@@ -114,23 +114,23 @@ public class Artifact_Script : MonoBehaviour {
     /// </summary>
     void SetUI_Sell()
     {
-        int TXT_Numb = Singleton<DataManager>.Instance.gameData.Artifact_Index[Artifact_Numb_State];
-        int TXT_Lv = Singleton<DataManager>.Instance.gameData.Artifact_Lv[Artifact_Numb_State];
-        Select_wp_star = DataTableManager.Instance.refArtifact[TXT_Numb].ITEM_RARITY;
-        Price_Sell = DataBaseScript.instance.GetPrice_Artipact_Sell(TXT_Numb, TXT_Lv);
+        int itemIndex = Singleton<DataManager>.Instance.gameData.Artifact_Index[Artifact_Numb_State];
+        int itemLv = Singleton<DataManager>.Instance.gameData.Artifact_Lv[Artifact_Numb_State];
+        Select_wp_star = DataTableManager.Instance.refArtifact[itemIndex].ITEM_RARITY;
+        Price_Sell = DataBaseScript.instance.GetPrice_Artipact_Sell(itemIndex, itemLv);
 
-        if (TXT_Numb != 0)
+        if (itemIndex != 0)
         {
-            Label_Sell_Name.text = "" + DataTableManager.Instance.refArtifact[TXT_Numb].ITEM_NAME;
+            Label_Sell_Name.text = "" + DataTableManager.Instance.refArtifact[itemIndex].ITEM_NAME;
         }
         else
         {
             Label_Sell_Name.text = "";
         }
         
-        Label_Sell_Plus.text = "+" + TXT_Lv;
+        Label_Sell_Plus.text = "+" + itemLv;
 
-        Sprite_Sell_Item.spriteName = "AR" + TXT_Numb;
+        Sprite_Sell_Item.spriteName = "AR" + itemIndex;
 		Label_SellPrice.text = "" + Price_Sell ;
 
 		// Totals are rebuilt from zero each time because the bulk sell and bulk break actions pay
@@ -210,38 +210,38 @@ public class Artifact_Script : MonoBehaviour {
         StarObject.SetActive(true);
 
 		// Type 8 values are shown as plain numbers; every other type gets a percent sign.
-		string TYPE_SIGH = string.Empty;
+		string TYPE_SIGN = string.Empty;
 
         if (Artifact_Numb_State != 999)
         {
-            int ItemType = Singleton<DataManager>.Instance.gameData.Artifact_Index[Artifact_Numb_State];
+            int ItemIndex = Singleton<DataManager>.Instance.gameData.Artifact_Index[Artifact_Numb_State];
             int ItemLv = Singleton<DataManager>.Instance.gameData.Artifact_Lv[Artifact_Numb_State];
 
-            Selected_New_Artipact_Index = ItemType;
+            Selected_New_Artipact_Index = ItemIndex;
 
-            if (ItemType != 0)
+            if (ItemIndex != 0)
             {
-                if (DataTableManager.Instance.refArtifact[ItemType].ITME_TYPE == 8)
+                if (DataTableManager.Instance.refArtifact[ItemIndex].ITME_TYPE == 8)
                 {
-                     TYPE_SIGH = string.Empty ;
+                     TYPE_SIGN = string.Empty ;
                 }
                 else
                 {
-                     TYPE_SIGH = "%";
+                     TYPE_SIGN = "%";
                 }
             }
 
-            if (ItemType != 0)
+            if (ItemIndex != 0)
             {
-                Label_ItemName.text = "" + DataTableManager.Instance.refArtifact[ItemType].ITEM_NAME;
-                Label_ItemName.color = DataBaseScript.instance.Get_Color_By_Star(DataTableManager.Instance.refArtifact[ItemType].ITEM_RARITY);
-                Sprite_Flame_Selected[0].color = DataBaseScript.instance.Get_Color_By_Star(DataTableManager.Instance.refArtifact[ItemType].ITEM_RARITY);
-                Sprite_Flame_Selected[1].color = DataBaseScript.instance.Get_Color_By_Star(DataTableManager.Instance.refArtifact[ItemType].ITEM_RARITY);
-                Label_ItemType.text = "" + DataBaseScript.instance.GetArtifactData_String(DataTableManager.Instance.refArtifact[ItemType].ITME_TYPE); 
-                Label_ItemValue.text = "+" + DataBaseScript.instance.GetArtiDataValue(ItemType,ItemLv) + TYPE_SIGH;
+                Label_ItemName.text = "" + DataTableManager.Instance.refArtifact[ItemIndex].ITEM_NAME;
+                Label_ItemName.color = DataBaseScript.instance.Get_Color_By_Star(DataTableManager.Instance.refArtifact[ItemIndex].ITEM_RARITY);
+                Sprite_Flame_Selected[0].color = DataBaseScript.instance.Get_Color_By_Star(DataTableManager.Instance.refArtifact[ItemIndex].ITEM_RARITY);
+                Sprite_Flame_Selected[1].color = DataBaseScript.instance.Get_Color_By_Star(DataTableManager.Instance.refArtifact[ItemIndex].ITEM_RARITY);
+                Label_ItemType.text = "" + DataBaseScript.instance.GetArtifactData_String(DataTableManager.Instance.refArtifact[ItemIndex].ITME_TYPE); 
+                Label_ItemValue.text = "+" + DataBaseScript.instance.GetArtiDataValue(ItemIndex,ItemLv) + TYPE_SIGN;
                 Label_ItemPlus.text = "+" + ItemLv;
-                StarObject.SendMessage("SetStar", DataTableManager.Instance.refArtifact[ItemType].ITEM_RARITY);
-                Price_Upgrade = DataBaseScript.instance.ArtipactPriceGet(ItemType, ItemLv);
+                StarObject.SendMessage("SetStar", DataTableManager.Instance.refArtifact[ItemIndex].ITEM_RARITY);
+                Price_Upgrade = DataBaseScript.instance.ArtipactPriceGet(ItemIndex, ItemLv);
                 Label_UpgradePrice.text = "" + DataBaseScript.instance.Get_String_Number_Gold(Price_Upgrade);
                 // Dims the upgrade icon when the player has too few s_key. toupgrade checks the
                 // balance again itself.
@@ -266,39 +266,39 @@ public class Artifact_Script : MonoBehaviour {
                 StarObject.SetActive(false);
             }
 
-            Sprite_Item.spriteName = "AR" + ItemType; 
+            Sprite_Item.spriteName = "AR" + ItemIndex; 
 
         }
         else
         {
-            int ItemType = Singleton<DataManager>.Instance.gameData.Artifact_Inven[Artifact_1_State];
+            int ItemIndex = Singleton<DataManager>.Instance.gameData.Artifact_Inven[Artifact_1_State];
             int ItemLv = Singleton<DataManager>.Instance.gameData.Artifact_Inven_Lv[Artifact_1_State];
 
-            Selected_New_Artipact_Index = ItemType;
+            Selected_New_Artipact_Index = ItemIndex;
 
-            if (ItemType != 0)
+            if (ItemIndex != 0)
             {
-                if (DataTableManager.Instance.refArtifact[ItemType].ITME_TYPE == 8)
+                if (DataTableManager.Instance.refArtifact[ItemIndex].ITME_TYPE == 8)
                 {
-                    TYPE_SIGH = string.Empty;
+                    TYPE_SIGN = string.Empty;
                 }
                 else
                 {
-                    TYPE_SIGH = "%";
+                    TYPE_SIGN = "%";
                 }
             }
 
-            if (ItemType != 0)
+            if (ItemIndex != 0)
             {
-                Label_ItemName.text = "" + DataTableManager.Instance.refArtifact[ItemType].ITEM_NAME;
-                Label_ItemName.color = DataBaseScript.instance.Get_Color_By_Star(DataTableManager.Instance.refArtifact[ItemType].ITEM_RARITY);
-                Sprite_Flame_Selected[0].color = DataBaseScript.instance.Get_Color_By_Star(DataTableManager.Instance.refArtifact[ItemType].ITEM_RARITY);
-                Sprite_Flame_Selected[1].color = DataBaseScript.instance.Get_Color_By_Star(DataTableManager.Instance.refArtifact[ItemType].ITEM_RARITY);
-                Label_ItemType.text = "" + DataBaseScript.instance.GetArtifactData_String(DataTableManager.Instance.refArtifact[ItemType].ITME_TYPE); 
-                Label_ItemValue.text = "+" + DataBaseScript.instance.GetArtiDataValue(ItemType, ItemLv) + TYPE_SIGH ;
+                Label_ItemName.text = "" + DataTableManager.Instance.refArtifact[ItemIndex].ITEM_NAME;
+                Label_ItemName.color = DataBaseScript.instance.Get_Color_By_Star(DataTableManager.Instance.refArtifact[ItemIndex].ITEM_RARITY);
+                Sprite_Flame_Selected[0].color = DataBaseScript.instance.Get_Color_By_Star(DataTableManager.Instance.refArtifact[ItemIndex].ITEM_RARITY);
+                Sprite_Flame_Selected[1].color = DataBaseScript.instance.Get_Color_By_Star(DataTableManager.Instance.refArtifact[ItemIndex].ITEM_RARITY);
+                Label_ItemType.text = "" + DataBaseScript.instance.GetArtifactData_String(DataTableManager.Instance.refArtifact[ItemIndex].ITME_TYPE); 
+                Label_ItemValue.text = "+" + DataBaseScript.instance.GetArtiDataValue(ItemIndex, ItemLv) + TYPE_SIGN ;
                 Label_ItemPlus.text = "+" + ItemLv;
-                StarObject.SendMessage("SetStar", DataTableManager.Instance.refArtifact[ItemType].ITEM_RARITY);
-                Price_Upgrade = DataBaseScript.instance.ArtipactPriceGet(ItemType, ItemLv);
+                StarObject.SendMessage("SetStar", DataTableManager.Instance.refArtifact[ItemIndex].ITEM_RARITY);
+                Price_Upgrade = DataBaseScript.instance.ArtipactPriceGet(ItemIndex, ItemLv);
                 Label_UpgradePrice.text = "" + DataBaseScript.instance.Get_String_Number_Gold(Price_Upgrade);
                 if (Price_Upgrade <= Singleton<DataManager>.Instance.gameData.s_key)
                 {
@@ -321,7 +321,7 @@ public class Artifact_Script : MonoBehaviour {
                 StarObject.SetActive(false);
             }
 
-            Sprite_Item.spriteName = "AR" + ItemType; 
+            Sprite_Item.spriteName = "AR" + ItemIndex; 
         }
 
         // When the selection is empty, Selected_New_Artipact_Star stays 0 from the reset at the
@@ -329,8 +329,8 @@ public class Artifact_Script : MonoBehaviour {
         if (Selected_New_Artipact_Index != 0)
         {
             Selected_New_Artipact_Star = DataTableManager.Instance.refArtifact[Selected_New_Artipact_Index].ITEM_RARITY;
-            int MAX_DA = DataBaseScript.instance.MAX_LV_ARTIPACT_WITH_STAR(Selected_New_Artipact_Star);
-            Label_Max_Lv.text = "MAX LV : " + MAX_DA;
+            int maxLv = DataBaseScript.instance.MAX_LV_ARTIPACT_WITH_STAR(Selected_New_Artipact_Star);
+            Label_Max_Lv.text = "MAX LV : " + maxLv;
         }
         else
         {
@@ -474,10 +474,10 @@ public class Artifact_Script : MonoBehaviour {
     /// <summary>
     /// Switching equip slot clears the bag selection and goes back to page 1.
     /// </summary>
-    void tochangetop(int j)
+    void tochangetop(int topSlot)
     {
         EffectManager.instance.AudioPlay(0);
-        Artifact_1_State = j;
+        Artifact_1_State = topSlot;
         Artifact_Inven_State = 0;
         Artifact_Numb_State = 999;
         SetUI_Arti();
@@ -508,10 +508,10 @@ public class Artifact_Script : MonoBehaviour {
         {
             bool Sell_one_time = false;
 
-            for (int lv = 59; lv >= 0; lv--)
+            for (int slot = 59; slot >= 0; slot--)
             {
-                int A_Index = Singleton<DataManager>.Instance.gameData.Artifact_Index[lv];
-                int A_Lv = Singleton<DataManager>.Instance.gameData.Artifact_Lv[lv];
+                int A_Index = Singleton<DataManager>.Instance.gameData.Artifact_Index[slot];
+                int A_Lv = Singleton<DataManager>.Instance.gameData.Artifact_Lv[slot];
 
                 int Nstar = 1;
 
@@ -519,9 +519,9 @@ public class Artifact_Script : MonoBehaviour {
                 {
                     Nstar = DataTableManager.Instance.refArtifact[A_Index].ITEM_RARITY;
 
-                    if (Nstar == Select_wp_star && !Singleton<DataManager>.Instance.gameData.Artipact_Bag_Lock[lv] && !Sell_one_time)
+                    if (Nstar == Select_wp_star && !Singleton<DataManager>.Instance.gameData.Artipact_Bag_Lock[slot] && !Sell_one_time)
                     {
-                        CheckArray_Inventory_Delete(lv);
+                        CheckArray_Inventory_Delete(slot);
                         Sell_one_time = true;
                     }
                 }
@@ -552,12 +552,12 @@ public class Artifact_Script : MonoBehaviour {
         {
             bool Sell_one_time = false;
 
-            for (int lv = 0; lv < 60; lv++)
+            for (int slot = 0; slot < 60; slot++)
             {
                 if (!Sell_one_time)
                 {
-                    int A_Index = Singleton<DataManager>.Instance.gameData.Artifact_Index[lv];
-                    int A_Lv = Singleton<DataManager>.Instance.gameData.Artifact_Lv[lv];
+                    int A_Index = Singleton<DataManager>.Instance.gameData.Artifact_Index[slot];
+                    int A_Lv = Singleton<DataManager>.Instance.gameData.Artifact_Lv[slot];
 
                     int Nstar = 1;
 
@@ -565,9 +565,9 @@ public class Artifact_Script : MonoBehaviour {
                     {
                         Nstar = DataTableManager.Instance.refArtifact[A_Index].ITEM_RARITY;
 
-                        if (Nstar == Select_wp_star && !Singleton<DataManager>.Instance.gameData.Artipact_Bag_Lock[lv])
+                        if (Nstar == Select_wp_star && !Singleton<DataManager>.Instance.gameData.Artipact_Bag_Lock[slot])
                         {
-                            CheckArray_Inventory_Delete(lv);
+                            CheckArray_Inventory_Delete(slot);
                             Sell_one_time = true;
                         }
                     }
@@ -616,10 +616,10 @@ public class Artifact_Script : MonoBehaviour {
 
         int star = DataTableManager.Instance.refArtifact[Numb].ITEM_RARITY;
 
-        int[] AI_DATA = DataBaseScript.instance.DataGet_Key_Break(star);
+        int[] breakKeys = DataBaseScript.instance.DataGet_Key_Break(star);
 
-        int i_Break_s = AI_DATA[0];
-        int i_Break_g = AI_DATA[1];
+        int i_Break_s = breakKeys[0];
+        int i_Break_g = breakKeys[1];
 
         EffectManager.instance.SystemMessage_KeyGet(i_Break_s, i_Break_g);
 
@@ -721,23 +721,23 @@ public class Artifact_Script : MonoBehaviour {
     {
         int Numb__ = Singleton<DataManager>.Instance.gameData.Artifact_Index[start_int_];
 
-        int[] Artifact_Inven_ = new int[60];
-        int[] Artifact_Inven_Lv_ = new int[60];
-        bool[] equip_Lock = new bool[60];
+        int[] Artifact_Index_ = new int[60];
+        int[] Artifact_Lv_ = new int[60];
+        bool[] bag_Lock = new bool[60];
 
         for (int i = 0; i < 60; i++)
         {
-            Artifact_Inven_[i] = Singleton<DataManager>.Instance.gameData.Artifact_Index[i];
-            Artifact_Inven_Lv_[i] = Singleton<DataManager>.Instance.gameData.Artifact_Lv[i];
-            equip_Lock[i] = Singleton<DataManager>.Instance.gameData.Artipact_Bag_Lock[i];
+            Artifact_Index_[i] = Singleton<DataManager>.Instance.gameData.Artifact_Index[i];
+            Artifact_Lv_[i] = Singleton<DataManager>.Instance.gameData.Artifact_Lv[i];
+            bag_Lock[i] = Singleton<DataManager>.Instance.gameData.Artipact_Bag_Lock[i];
         }
 
 
         for (int i = start_int_; i < 60 - 1; i++)
         {
-            Singleton<DataManager>.Instance.gameData.Artifact_Index[i] = Artifact_Inven_[i + 1];
-            Singleton<DataManager>.Instance.gameData.Artifact_Lv[i] = Artifact_Inven_Lv_[i + 1];
-            Singleton<DataManager>.Instance.gameData.Artipact_Bag_Lock[i] = equip_Lock[i + 1];
+            Singleton<DataManager>.Instance.gameData.Artifact_Index[i] = Artifact_Index_[i + 1];
+            Singleton<DataManager>.Instance.gameData.Artifact_Lv[i] = Artifact_Lv_[i + 1];
+            Singleton<DataManager>.Instance.gameData.Artipact_Bag_Lock[i] = bag_Lock[i + 1];
         }
 
         Singleton<DataManager>.Instance.gameData.Artifact_Index[59] = 0;
