@@ -130,35 +130,35 @@ public class Book_Script : MonoBehaviour
     void SetUI_ArtifactInfor()
     {
 
-        int raru = DataTableManager.Instance.refArtifact[SelectedArtifactNum].ITEM_RARITY;
+        int rarity = DataTableManager.Instance.refArtifact[SelectedArtifactNum].ITEM_RARITY;
 
-        int maxlv = DataBaseScript.instance.MAX_LV_ARTIPACT_WITH_STAR(raru);
+        int maxlv = DataBaseScript.instance.MAX_LV_ARTIPACT_WITH_STAR(rarity);
 
         Label_MAXLV_ARTIPACT.text = "MAX LV : " + maxlv;
 
-        ArtifactStarob.SendMessage("SetStar", raru, SendMessageOptions.DontRequireReceiver);
+        ArtifactStarob.SendMessage("SetStar", rarity, SendMessageOptions.DontRequireReceiver);
 
 
         Sprite_Artifact.spriteName = "AR" + SelectedArtifactNum;
 
         Label_ArtifactName.text = "" + DataTableManager.Instance.refArtifact[SelectedArtifactNum].ITEM_NAME;
 
-        string yestper = string.Empty;
+        string valueSign = string.Empty;
         // Type 8 shows a bare number. Every other type gets a percent sign.
         if (DataTableManager.Instance.refArtifact[SelectedArtifactNum].ITME_TYPE == 8)
         {
-            yestper = "";
+            valueSign = "";
         }
         else
         {
-            yestper = "%";
+            valueSign = "%";
         }
 
         Label_ArtifactInforText.text = "" + DataBaseScript.instance.GetArtifactData_String(DataTableManager.Instance.refArtifact[SelectedArtifactNum].ITME_TYPE);
-        Label_ArtifactPersent.text = "+" + DataBaseScript.instance.GetArtiDataValue(SelectedArtifactNum, 0) + yestper; //+ 20%
+        Label_ArtifactPersent.text = "+" + DataBaseScript.instance.GetArtiDataValue(SelectedArtifactNum, 0) + valueSign; //+ 20%
 
         Label_ArtifactInforText_Max.text = "" + DataBaseScript.instance.GetArtifactData_String(DataTableManager.Instance.refArtifact[SelectedArtifactNum].ITME_TYPE);
-        Label_ArtifactPersent_Max.text = "+" + DataBaseScript.instance.GetArtiDataValue(SelectedArtifactNum, maxlv) + yestper; //+ 20%
+        Label_ArtifactPersent_Max.text = "+" + DataBaseScript.instance.GetArtiDataValue(SelectedArtifactNum, maxlv) + valueSign; //+ 20%
 
 
 
@@ -174,30 +174,30 @@ public class Book_Script : MonoBehaviour
     {
 
         int Dam = DataTableManager.Instance.refWeapon[SelectedWeaponNum].ITEM_DAMAGE;
-        float atk = DataTableManager.Instance.refWeapon[SelectedWeaponNum].ITEM_ATSPEED;
+        float atSpeed = DataTableManager.Instance.refWeapon[SelectedWeaponNum].ITEM_ATSPEED;
         // An attack speed of 0 gives infinity here, and the int cast on display then yields an
         // undefined value.
-        float troop = (float)Dam / (float)atk;
+        float dps = (float)Dam / atSpeed;
 
         int maxlv = DataBaseScript.instance.MAX_LV_WITH_STAR(DataTableManager.Instance.refWeapon[SelectedWeaponNum].ITEM_RARITY);
 
-        float troop_max = DataTableManager.Instance.GetWeaponData(maxlv, SelectedWeaponNum)[0] / (float)atk;
+        float dps_max = DataTableManager.Instance.GetWeaponData(maxlv, SelectedWeaponNum)[0] / atSpeed;
 
 
 
 
 
 
-        int yes_star = DataTableManager.Instance.refWeapon[SelectedWeaponNum].ITEM_RARITY;
+        int star = DataTableManager.Instance.refWeapon[SelectedWeaponNum].ITEM_RARITY;
 
 
         Label_WeaponName.text = "" + DataTableManager.Instance.refWeapon[SelectedWeaponNum].ITEM_NAME;
-        Label_Dps.text = "" + (int)troop;
-        Label_Dps_all.text = "" + (int)troop_max;
+        Label_Dps.text = "" + (int)dps;
+        Label_Dps_all.text = "" + (int)dps_max;
 
 
 
-        int maxlv_ = DataBaseScript.instance.MAX_LV_WITH_STAR(yes_star);
+        int maxlv_ = DataBaseScript.instance.MAX_LV_WITH_STAR(star);
         Label_MAXLV.text = "MAX LV : " + maxlv_;
 
 
@@ -205,9 +205,9 @@ public class Book_Script : MonoBehaviour
         Label_Dam_all.text = "" + (int)DataTableManager.Instance.GetWeaponData(maxlv_, SelectedWeaponNum)[0];
         Label_Ats.text = "" + DataTableManager.Instance.refWeapon[SelectedWeaponNum].ITEM_ATSPEED;
 
-        string YES_ = DataBaseScript.instance.Dataget_WeaponSpeacialText(DataTableManager.Instance.refWeapon[SelectedWeaponNum].ITME_TYPE);
+        string specialText = DataBaseScript.instance.Dataget_WeaponSpeacialText(DataTableManager.Instance.refWeapon[SelectedWeaponNum].ITME_TYPE);
 
-        Label_Sp.text = "" + YES_;
+        Label_Sp.text = "" + specialText;
 
         // Types 0 and 1 show their special text in white. All other types are highlighted in
         // yellow.
@@ -220,7 +220,7 @@ public class Book_Script : MonoBehaviour
             Label_Sp.color = Color.yellow;
         }
 
-        WeaponStarob.SendMessage("SetStar", yes_star, SendMessageOptions.DontRequireReceiver);
+        WeaponStarob.SendMessage("SetStar", star, SendMessageOptions.DontRequireReceiver);
 
 
 
