@@ -57,9 +57,7 @@ public class BTN_Artifact : MonoBehaviour
     {
         int artifact_Numb = Singleton<DataManager>.Instance.gameData.Artifact_Index[num];
         int artifact_Lv = Singleton<DataManager>.Instance.gameData.Artifact_Lv[num];
-        bool artifact_Lock = false;
-
-        artifact_Lock = Singleton<DataManager>.Instance.gameData.Artipact_Bag_Lock[num]; 
+        bool artifact_Lock = Singleton<DataManager>.Instance.gameData.Artipact_Bag_Lock[num]; 
 
         Sprite_Item.spriteName = "AR" + artifact_Numb;
 
