@@ -10,7 +10,7 @@ public class Artifact_Script : MonoBehaviour {
     /// <summary>
     /// Set in Awake so inventory buttons can read the current bag selection.
     /// </summary>
-    public static Artifact_Script intance;
+    public static Artifact_Script instance;
 
     public GameObject[] UI_ALL;
     int Artifact_State;
@@ -77,7 +77,7 @@ public class Artifact_Script : MonoBehaviour {
 
     void Awake()
     {
-        intance = this;
+        instance = this;
         Artifact_State = 0;
         Artifact_1_State = 0;
         Artifact_Inven_State = 0;

@@ -61,7 +61,7 @@ public class BTN_Artifact : MonoBehaviour
 
         Sprite_Item.spriteName = "AR" + artifact_Numb;
 
-        if (Artifact_Script.intance.Artifact_Numb_State == num)
+        if (Artifact_Script.instance.Artifact_Numb_State == num)
         {
 			Sprite_Color.color = Color.green ;
         }

@@ -3,7 +3,7 @@ using System.Collections;
 
 /// <summary>
 /// Button that shows the artifact equipped in the slot picked by
-/// Artifact_Script.intance.Artifact_1_State and sends num to a handler when clicked.
+/// Artifact_Script.instance.Artifact_1_State and sends num to a handler when clicked.
 /// </summary>
 [AddComponentMenu("NGUI/Interaction/Button Message")]
 public class BTN_Artifact_Selected : MonoBehaviour
@@ -78,7 +78,7 @@ public class BTN_Artifact_Selected : MonoBehaviour
 			bool _lock = false;
 		
 		// A state outside 0 to 2 falls through with itemnum 0, which shows the slot as empty.
-		switch(Artifact_Script.intance.Artifact_1_State)
+		switch(Artifact_Script.instance.Artifact_1_State)
 		{
 			case 0:
 			itemnum = Singleton<DataManager>.Instance.gameData.Artifact_Inven[0];
@@ -126,7 +126,7 @@ public class BTN_Artifact_Selected : MonoBehaviour
 		
 		// The slot whose num matches the selected artifact is tinted green and every other slot
 		// white.
-		if(Artifact_Script.intance.Artifact_Numb_State == num)		        					   
+		if(Artifact_Script.instance.Artifact_Numb_State == num)		        					   
 			Sprite_Color.color = Color.green;
 		else
 			Sprite_Color.color = Color.white;			 
