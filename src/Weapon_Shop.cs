@@ -97,14 +97,14 @@ public class Weapon_Shop : MonoBehaviour {
     /// </summary>
     void CheckArrayInven_10X()
     {
-        bool f_1 = false;
+        bool foundEmpty = false;
         int added_Num = 0;
         for (int i = 0; i < 60; i++)
         {
-            if (DataManager.Instance.gameData.Sword_Index[i] == 0 && f_1 == false)
+            if (DataManager.Instance.gameData.Sword_Index[i] == 0 && foundEmpty == false)
             {
                 added_Num = i;
-                f_1 = true;
+                foundEmpty = true;
             }
         }
 
@@ -112,16 +112,16 @@ public class Weapon_Shop : MonoBehaviour {
         // check last array 
         if (DataManager.Instance.gameData.Sword_Index[50] == 0)
         {
-            f_1 = true;
+            foundEmpty = true;
         }
         else
         {
-            f_1 = false;
+            foundEmpty = false;
         }
 
 
         DrawIntNum = added_Num;
-        DrawPossible = f_1;
+        DrawPossible = foundEmpty;
     }
 
 
@@ -131,19 +131,19 @@ public class Weapon_Shop : MonoBehaviour {
     /// </summary>
     void CheckArrayInven()
     {
-        bool f_1 = false;
+        bool foundEmpty = false;
         int added_Num = 0;
 		for (int i = 0; i < 60; i++)
         {
-            if (DataManager.Instance.gameData.Sword_Index[i] == 0 && f_1 == false)
+            if (DataManager.Instance.gameData.Sword_Index[i] == 0 && foundEmpty == false)
             {
                 added_Num = i;
-                f_1 = true;
+                foundEmpty = true;
             }
         }
        
         DrawIntNum = added_Num;
-        DrawPossible = f_1;
+        DrawPossible = foundEmpty;
 
 
     }
