@@ -85,9 +85,7 @@ public class Weapon_Shop : MonoBehaviour {
     {
         int Percent = Random.Range(0, 100);
         
-        int Grade = Grade_Int_;
-
-        GetWeaponNumber = DataBaseScript.instance.GetWeaponNumber_withGrade(Grade);
+        GetWeaponNumber = DataBaseScript.instance.GetWeaponNumber_withGrade(Grade_Int_);
     }
 
 
@@ -324,8 +322,7 @@ public class Weapon_Shop : MonoBehaviour {
             // With no scroll but free space, nothing happens and no message is shown.
             if (Buy_Possible && DrawPossible)
             {
-				int Get_Num = (SCROLL_NUM + 1);
-				CheckDraw_Scroll(Get_Num );
+				CheckDraw_Scroll(SCROLL_NUM + 1);
 
                 WS_State = 1;
 
@@ -501,8 +498,7 @@ public class Weapon_Shop : MonoBehaviour {
                 int[] Get_Num_Array = new int[10];
                 for (int i = 0; i < 10; i++)
                 {
-                    int Get_Num = (SCROLL_NUM + 1);
-                    CheckDraw_Scroll(Get_Num);
+                    CheckDraw_Scroll(SCROLL_NUM + 1);
 
                     Get_Num_Array[i] = GetWeaponNumber;
 
