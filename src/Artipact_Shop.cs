@@ -97,14 +97,14 @@ public class Artipact_Shop : MonoBehaviour {
 	public void Buy_Silver_Video_end(){
 		StartCoroutine(BuyingItem_Artipack());
 		// The empty slot is found before the draw so the result fills the first free slot.
-		int hasNum = DataBaseScript.instance.GetArtipactEmptyInvennum();
+		int emptyInvenNum = DataBaseScript.instance.GetArtipactEmptyInvennum();
 		int setnum = DataBaseScript.instance.BUYARTIPACK_SLIVER();
-		Singleton<DataManager>.Instance.gameData.Artifact_Index[hasNum] = setnum;
+		Singleton<DataManager>.Instance.gameData.Artifact_Index[emptyInvenNum] = setnum;
 		Singleton<DataManager>.Instance.gameData.Artifact_Book[setnum] = true;
 		Singleton<DataManager>.Instance.SaveData();
-		GameObject weaponshow =  Instantiate(Ob_GetArtipact) as GameObject;
+		GameObject artipactShow =  Instantiate(Ob_GetArtipact) as GameObject;
 		Debug.Log("Draw iTEM = "+setnum);
-		weaponshow.SendMessage("SetWeapon",setnum);
+		artipactShow.SendMessage("SetWeapon",setnum);
 
 		DataStream_DALTERIO.instance.Stream_Time[4] = 300f;
 		DataStream_DALTERIO.instance.Stream_On[4] = false;
@@ -122,13 +122,13 @@ public class Artipact_Shop : MonoBehaviour {
 					// Keys are spent only after both the balance check and the free-slot check
 					// pass.
 					Singleton<DataManager>.Instance.gameData.s_key -= Price_SliverKey;
-					int hasNum = DataBaseScript.instance.GetArtipactEmptyInvennum();
+					int emptyInvenNum = DataBaseScript.instance.GetArtipactEmptyInvennum();
 					int setnum = DataBaseScript.instance.BUYARTIPACK_SLIVER();
-					Singleton<DataManager>.Instance.gameData.Artifact_Index[hasNum] = setnum;
+					Singleton<DataManager>.Instance.gameData.Artifact_Index[emptyInvenNum] = setnum;
 					Singleton<DataManager>.Instance.gameData.Artifact_Book[setnum] = true;
 					Singleton<DataManager>.Instance.SaveData();
-					GameObject weaponshow =  Instantiate(Ob_GetArtipact) as GameObject;
-					weaponshow.SendMessage("SetWeapon",setnum);
+					GameObject artipactShow =  Instantiate(Ob_GetArtipact) as GameObject;
+					artipactShow.SendMessage("SetWeapon",setnum);
 					Singleton<DataManager>.Instance.SaveData_Cloud();
 				}else{
 					EffectManager.instance.AudioPlay(2);
@@ -148,14 +148,14 @@ public class Artipact_Shop : MonoBehaviour {
 				if(Singleton<DataManager>.Instance.gameData.Artifact_Index[59]==0){
 					StartCoroutine(BuyingItem_Artipack());
 					Singleton<DataManager>.Instance.gameData.g_key -= Price_GoldKey;
-					int hasNum = DataBaseScript.instance.GetArtipactEmptyInvennum();
+					int emptyInvenNum = DataBaseScript.instance.GetArtipactEmptyInvennum();
 					int setnum = DataBaseScript.instance.BUYARTIPACK_GOLD();
-					Singleton<DataManager>.Instance.gameData.Artifact_Index[hasNum] = setnum;
+					Singleton<DataManager>.Instance.gameData.Artifact_Index[emptyInvenNum] = setnum;
 					Singleton<DataManager>.Instance.gameData.Artifact_Book[setnum] = true;
 					Singleton<DataManager>.Instance.SaveData();
-					GameObject weaponshow =  Instantiate(Ob_GetArtipact) as GameObject;
+					GameObject artipactShow =  Instantiate(Ob_GetArtipact) as GameObject;
 					Debug.Log("Draw iTEM = "+setnum);
-					weaponshow.SendMessage("SetWeapon",setnum);
+					artipactShow.SendMessage("SetWeapon",setnum);
 					Singleton<DataManager>.Instance.SaveData_Cloud();
 				}else{
 					EffectManager.instance.AudioPlay(2);
