@@ -25,9 +25,7 @@ public class BTN_Persent : MonoBehaviour
 	}
 
 	void SetUI(){
-		int rect = type_persent;
-		
-		switch(rect){
+		switch(type_persent){
 		// Rates come in hundredths of a percent, e.g. 2550 is shown as 25.5%.
 		case 0:
 			Persent_Items[0] = DataBaseScript.instance.GET_PERSENT_DRAW_WEAPON(1) / 100f;

@@ -7,8 +7,7 @@ public class Lobby_Cha : MonoBehaviour
 
 	void Start ()
 	{
-		int num =  PlayerPrefs.GetInt("Character");
-		SetChar(num);
+		SetChar(PlayerPrefs.GetInt("Character"));
 	}
 
 	public void SetChar(int charnum){
