@@ -314,15 +314,10 @@ public class PlayerMoveScript : MonoBehaviour
         ColdTime_Stream[3] += Time.deltaTime;
 
         // A ColdTime of 0 gives an infinite ratio here; NGUI fill values above 1 just show full.
-        float ctm1 = ColdTime_Stream[0] / ColdTime[0];
-        float ctm2 = ColdTime_Stream[1] / ColdTime[1];
-        float ctm3 = ColdTime_Stream[2] / ColdTime[2];
-        float ctm4 = ColdTime_Stream[3] / ColdTime[3];
-
-        SkillSprite[0].fillAmount = ctm1;
-        SkillSprite[1].fillAmount = ctm2;
-        SkillSprite[2].fillAmount = ctm3;
-        SkillSprite[3].fillAmount = ctm4;
+        SkillSprite[0].fillAmount = ColdTime_Stream[0] / ColdTime[0];
+        SkillSprite[1].fillAmount = ColdTime_Stream[1] / ColdTime[1];
+        SkillSprite[2].fillAmount = ColdTime_Stream[2] / ColdTime[2];
+        SkillSprite[3].fillAmount = ColdTime_Stream[3] / ColdTime[3];
     }
 
     void Move()
@@ -450,9 +445,7 @@ public class PlayerMoveScript : MonoBehaviour
 
         PlayerAni.SetTrigger("skill");
 
-        int skillnum_ins = Skill_Num[0];
-
-        GameObject Bimob_instance = Instantiate(EffectManager_Game.instance.Skillob[skillnum_ins],
+        GameObject Bimob_instance = Instantiate(EffectManager_Game.instance.Skillob[Skill_Num[0]],
 
                                 Bimpos.transform.position, transform.rotation) as GameObject;
 
@@ -478,9 +471,7 @@ public class PlayerMoveScript : MonoBehaviour
 
         PlayerAni.SetTrigger("skill");
 
-        int skillnum_ins = Skill_Num[1];
-
-        GameObject Bimob_instance = Instantiate(EffectManager_Game.instance.Skillob[skillnum_ins],
+        GameObject Bimob_instance = Instantiate(EffectManager_Game.instance.Skillob[Skill_Num[1]],
                                 Bimpos.transform.position, transform.rotation) as GameObject;
 
         Bimob_instance.SendMessage("SetDamage", DAMAGE, SendMessageOptions.DontRequireReceiver);
@@ -505,9 +496,7 @@ public class PlayerMoveScript : MonoBehaviour
 
         PlayerAni.SetTrigger("skill");
 
-        int skillnum_ins = Skill_Num[2];
-
-        GameObject Bimob_instance = Instantiate(EffectManager_Game.instance.Skillob[skillnum_ins],
+        GameObject Bimob_instance = Instantiate(EffectManager_Game.instance.Skillob[Skill_Num[2]],
 
             Bimpos.transform.position, transform.rotation) as GameObject;
 
