@@ -663,7 +663,7 @@ public class PlayerMoveScript : MonoBehaviour
 
     void SetHpBAR()
     {
-        value_hp = ((float)HP / (float)Max_HP);
+        value_hp = ((float)HP / Max_HP);
 
         Hpbar.transform.localScale = new Vector3(value_hp, 1, 1);
     }
