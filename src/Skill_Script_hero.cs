@@ -207,22 +207,22 @@ public class Skill_Script_hero : MonoBehaviour {
     /// </summary>
     void Select_Skill()
     {
-        bool x = false;
-        int y = 0;
+        bool alreadyEquipped = false;
+        int equippedSlot = 0;
         for (int i = 0; i < 3; i++)
         {
             if (DataManager.Instance.gameData.Selected_Skill[i] == Select_Skill_Inven && Select_Skill_Inven != 0)
             {
-                x = true;
-                y = i;
+                alreadyEquipped = true;
+                equippedSlot = i;
             }
 
         }
-        if (x)
+        if (alreadyEquipped)
         {
-            int temp = DataManager.Instance.gameData.Selected_Skill[Select_Tap];
+            int previousSkill = DataManager.Instance.gameData.Selected_Skill[Select_Tap];
             DataManager.Instance.gameData.Selected_Skill[Select_Tap] = Select_Skill_Inven;
-            DataManager.Instance.gameData.Selected_Skill[y] = temp;
+            DataManager.Instance.gameData.Selected_Skill[equippedSlot] = previousSkill;
 
         }
         else
@@ -238,10 +238,10 @@ public class Skill_Script_hero : MonoBehaviour {
         SetUI();
     }
 
-    void SetSkin(int numb_index_)
+    void SetSkin(int skillIndex)
     {
 
-        Select_Skill_Inven = numb_index_;
+        Select_Skill_Inven = skillIndex;
         SetUI();
       
     }
@@ -250,11 +250,11 @@ public class Skill_Script_hero : MonoBehaviour {
     /// Choosing a slot also views the skill currently in it, so the detail and buttons match that
     /// slot.
     /// </summary>
-    void SetSkill_Tap(int numb_)
+    void SetSkill_Tap(int tapIndex)
     {
 
-        Select_Skill_Inven = DataManager.Instance.gameData.Selected_Skill[numb_];
-        Select_Tap = numb_;
+        Select_Skill_Inven = DataManager.Instance.gameData.Selected_Skill[tapIndex];
+        Select_Tap = tapIndex;
         SetUI();
 
     }
