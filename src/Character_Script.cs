@@ -132,9 +132,9 @@ public class Character_Script : MonoBehaviour
         Sprite_Inven_UI[UI_State].color = Color.green;
     }
 
-    private void Selectbot(int numb_)
+    private void Selectbot(int tabIndex)
     {
-        UI_State = numb_;
+        UI_State = tabIndex;
         SetUI_Inven();
         EffectManager.instance.AudioPlay(0);
     }

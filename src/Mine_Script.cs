@@ -99,10 +99,10 @@ public class Mine_Script : MonoBehaviour {
         }
     }
 
-	private void BTN_T_Change (int num_) {
+	private void BTN_T_Change (int tabIndex) {
 
         EffectManager.instance.AudioPlay(0);
-        State_Mine = num_;
+        State_Mine = tabIndex;
         SetUI_UI_FLAME();
     }
 

@@ -10,8 +10,8 @@ public class Text_Damage : MonoBehaviour
     /// <summary>
     /// Receives SetDamage with the number to show.
     /// </summary>
-    void SetDamage(int i)
+    void SetDamage(int amount)
     {
-        Label_Text.text = "" + i;
+        Label_Text.text = "" + amount;
     }
 }
