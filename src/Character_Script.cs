@@ -284,8 +284,7 @@ public class Character_Script : MonoBehaviour
             DataManager.Instance.SaveData();
             SETUI();
             EffectManager.instance.AudioPlay(1);
-            var languageData = "" + DataTableManager.Instance.GetLanguageData(291);
-            EffectManager.instance.SystemMessage(languageData, 7);
+            EffectManager.instance.SystemMessage("" + DataTableManager.Instance.GetLanguageData(291), 7);
             Skill_Script_hero.instance.Check_Skins_Get_Skills();
             // Achievement 14 is reported on every successful hero purchase.
             SocialManager.instance.AchieveEnd(14);
