@@ -102,7 +102,6 @@ public class SkillOb : MonoBehaviour
             int CRITI_DAM = PlayerMoveScript.instance.CRITICAL_DAMAGE;
             // Range(0,100) gives 0..99, so CRITICAL 10 crits on 10 of 100 rolls.
             int randomcri = UnityEngine.Random.Range(0, 100);
-            bool cri = false;
             int damageind = 2;
             int Damaged = 0;
 
@@ -110,13 +109,11 @@ public class SkillOb : MonoBehaviour
             {
                 // CRITICAL_DAMAGE is a bonus percent: 200 with 50 gives 300.
                 Damaged = Damage + (Damage * CRITI_DAM / 100);
-                cri = true;
                 damageind = 7;
             }
             else
             {
                 Damaged = Damage;
-                cri = false;
                 damageind = 2;
             }
 
